@@ -1,0 +1,53 @@
+using UnityEngine;
+
+/// <summary>
+/// Confirmation screen: OK clears saved progress and restarts from the first scene, back returns to
+/// the main menu.
+/// </summary>
+public class sceneConfirm : MonoBehaviour
+{
+	public UIToolkit theHud;
+	public UIToolkit theMenu;
+	public UIToolkit theText;
+
+	void Start ()
+	{
+		UIButton buttonHeader1 = theText.addButton("ixrotra.png", "ixrotra.png");
+		buttonHeader1.positionFromTopLeft(0.2f, 0.6f);
+		buttonHeader1.disabled = true;
+		
+		UIButton buttonHeader2 = theText.addButton("areyousure.png", "areyousure.png");
+		buttonHeader2.positionCenter();
+		buttonHeader2.disabled = true;
+
+		UIButton buttonOk = theMenu.addButton("ok1.png", "ok2.png");
+		buttonOk.positionFromTopLeft(0.55f, 0.3f);
+		buttonOk.highlightedTouchOffsets = new UIEdgeOffsets(30);
+		buttonOk.onTouchUpInside += sender => 
+		{
+			doOkButton();
+		};
+
+		UIButton buttonExit = theMenu.addButton("back1.png", "back2.png");
+		buttonExit.positionFromTopLeft(0.55f, 0.5f);
+		buttonExit.highlightedTouchOffsets = new UIEdgeOffsets(30);
+		buttonExit.onTouchUpInside += sender => 
+		{
+			doBackButton();
+		};
+	}
+	
+	void doOkButton()
+	{
+		// Deleting both progress keys makes the restart begin with no saved scene, so nothing
+		// stored can resume the old run.
+		PlayerPrefs.DeleteKey("currentScene");
+		PlayerPrefs.DeleteKey("currentSceneNumber");
+		Application.LoadLevel("scene01");
+	}
+
+	void doBackButton()
+	{
+		Application.LoadLevel("sceneMenu");
+	}
+}

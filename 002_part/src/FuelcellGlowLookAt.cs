@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class FuelcellGlowLookAt : MonoBehaviour
+{
+	void Update()
+	{
+		transform.LookAt(Camera.main.transform);
+	}
+	
+	void OnBecameVisible()
+	{
+		enabled = true;
+	}
+	
+	void OnBecameInvisible ()
+	{
+		enabled = false;
+	}
+}

@@ -1,0 +1,3 @@
+public class IxrotraAI : UnityEngine.MonoBehaviour {
+
+}

@@ -1,0 +1,6 @@
+public class IxrotraAxeCollider : UnityEngine.MonoBehaviour {
+
+    public void Update()
+    {
+    }
+}
