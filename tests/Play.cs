@@ -1,0 +1,33 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Plays the example's scenes as a player would: commands in, what the screen shows out.</summary>
+public abstract class Play
+{
+    readonly StringWriter output = new StringWriter();
+    readonly Shell shell;
+
+    protected Play()
+    {
+        PlayerPrefs.UseFile(null);
+        shell = new Shell(output);
+        shell.Start();
+    }
+
+    /// <summary>Loads a scene (with prefs set first) and runs its first frame.</summary>
+    protected void Open(string scene) => Do("load " + scene);
+
+    /// <summary>Runs the commands and returns what they printed.</summary>
+    protected string Do(params string[] commands)
+    {
+        output.GetStringBuilder().Clear();
+        foreach (string c in commands) shell.Do(c);
+        return output.ToString();
+    }
+
+    protected string Screen() => Do("show");
+    protected static string Scene => Application.loadedLevelName;
+}
