@@ -25,6 +25,7 @@ public static partial class Scenes
             new GameObject("GameFinish").AddComponent<GameFinish>();
         });
         Host.RegisterScene("editIxrotra", Outfit);
+        RegisterLevels();
     }
 
     /// <summary>The script on an object of its own, with the three UIToolkit layers it draws on.</summary>
@@ -70,13 +71,5 @@ public static partial class Scenes
         outfit.leftShoulder = Pieces("leftShoulder");
         outfit.rightShoulder = Pieces("rightShoulder");
         outfit.shield = Pieces("shield");
-    }
-
-    static GameObject Child(GameObject parent, string name, float x = 0, float y = 0)
-    {
-        var go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        go.transform.localPosition = new Vector3(x, y, 0);
-        return go;
     }
 }

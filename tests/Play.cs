@@ -29,5 +29,11 @@ public abstract class Play
     }
 
     protected string Screen() => Do("show");
+    protected static GameObject Named(string name) => Host.Named(name);
+    protected static Vector3 At(string name) => Host.Named(name).transform.position;
+    protected static string Clip(string name) => Host.Named(name).GetComponent<Animation>().playing;
+
+    /// <summary>Sends a message to an object as the game's own scripts send it.</summary>
+    protected static void Send(string name, string message, object value) => Host.Named(name).SendMessage(message, value);
     protected static string Scene => Application.loadedLevelName;
 }

@@ -320,13 +320,13 @@ public class GuiManager : MonoBehaviour {
 		guiSwordToggle.onToggle += (sender, val) => SwordToggle(val,guiAxeToggle,guiHammerToggle,guiPickToggle,guiMorningstarToggle,guiSwordToggle);
 		guiSwordToggle.selected = guiSwordValue;
 		
-		if ((!PlayerPrefs.HasKey("weapon4")) )
+		if ((!PlayerPrefs.HasKey("weapon5")) )
 		{guiSwordToggle.hidden = true;}
 		
-		if ((PlayerPrefs.HasKey("weapon4")) && (PlayerPrefs.GetInt("weapon4") == 0) )
+		if ((PlayerPrefs.HasKey("weapon5")) && (PlayerPrefs.GetInt("weapon5") == 0) )
 		{guiSwordToggle.hidden = true;}
 		
-		if ((PlayerPrefs.HasKey("weapon4")) && (PlayerPrefs.GetInt("weapon4") == 1) )
+		if ((PlayerPrefs.HasKey("weapon5")) && (PlayerPrefs.GetInt("weapon5") == 1) )
 		{guiSwordToggle.hidden = false;}
 		
 		guiPickToggle = UIToggleButton.create( theHud, "pick_off.png", "pick_on.png", "pick_off.png", 0, 0);
@@ -334,13 +334,13 @@ public class GuiManager : MonoBehaviour {
 		guiPickToggle.onToggle += (sender, val) => PickToggle(val,guiAxeToggle,guiHammerToggle,guiPickToggle,guiMorningstarToggle,guiSwordToggle);
 		guiPickToggle.selected = guiPickValue;
 		
-		if ((!PlayerPrefs.HasKey("weapon5")) )
+		if ((!PlayerPrefs.HasKey("weapon4")) )
 		{guiPickToggle.hidden = true;}
 		
-		if ((PlayerPrefs.HasKey("weapon5")) && (PlayerPrefs.GetInt("weapon5") == 0) )
+		if ((PlayerPrefs.HasKey("weapon4")) && (PlayerPrefs.GetInt("weapon4") == 0) )
 		{guiPickToggle.hidden = true;}
 		
-		if ((PlayerPrefs.HasKey("weapon5")) && (PlayerPrefs.GetInt("weapon5") == 1) )
+		if ((PlayerPrefs.HasKey("weapon4")) && (PlayerPrefs.GetInt("weapon4") == 1) )
 		{guiPickToggle.hidden = false;}
 		
 		// Created hidden and disabled on the text layer, and nothing here ever shows it.
@@ -649,7 +649,7 @@ public class GuiManager : MonoBehaviour {
 	{
 		if (theData == true)
 		{
-			SendMessage("MorningstarActivate", theData, SendMessageOptions.DontRequireReceiver);
+			SendMessage("MorningStarActivate", theData, SendMessageOptions.DontRequireReceiver);
 			guiMorningstarValue = theData;
 			guiAxeValue = guiHammerValue = guiPickValue = guiSwordValue = !theData;
 			Sword.selected = Pick.selected = Hammer.selected = Axe.selected = !theData;

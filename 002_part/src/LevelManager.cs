@@ -96,9 +96,8 @@ public class LevelManager : MonoBehaviour
                 break;
             }
         }
-        // The stored value only ever rises, and only after the key already exists. This method
-        // never creates it.
-        if (PlayerPrefs.HasKey("lastSceneNumber") && lastSceneNumber >= PlayerPrefs.GetInt("lastSceneNumber"))
+        // The stored value only ever rises; a missing key counts as 0.
+        if (lastSceneNumber >= PlayerPrefs.GetInt("lastSceneNumber"))
         {
             PlayerPrefs.SetString("lastScene", lastLevel);
             PlayerPrefs.SetInt("lastSceneNumber", lastSceneNumber);

@@ -8,6 +8,8 @@ namespace UnityEngine
 {
     public class Collider : Component
     {
+        static int count;
+        internal readonly int id = count++;
         public bool enabled = true;
         public bool isTrigger;
         public Vector3 center;
@@ -122,18 +124,25 @@ namespace UnityEngine
         /// <summary>Sends enter events for pairs that began to overlap and exit events for triggers that parted.</summary>
         internal static void Step()
         {
-            Collider[] live = Live().ToArray();
+            // Sorted by their left edge, a box is only compared with those that start before it ends.
+            var live = Live().Select(c => (c, min: c.Min, max: c.Max, root: c.Root)).OrderBy(b => b.min.x).ToArray();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < live.Length; i++)
-                for (int j = i + 1; j < live.Length; j++)
-                    if (live[i].Root != live[j].Root && Overlap(live[i], live[j])) now.Add((live[i], live[j]));
+                for (int j = i + 1; j < live.Length && live[j].min.x < live[i].max.x; j++)
+                {
+                    var (a, b) = (live[i], live[j]);
+                    if (a.root != b.root && a.min.y < b.max.y - 1e-4f && b.min.y < a.max.y - 1e-4f && a.min.z < b.max.z - 1e-4f
+                        && b.min.z < a.max.z - 1e-4f && b.min.x < a.max.x - 1e-4f)
+                        now.Add(a.c.id < b.c.id ? (a.c, b.c) : (b.c, a.c));
+                }
             foreach ((Collider a, Collider b) in now.Where(p => !touching.Contains(p)).ToArray())
             {
                 if (a.isTrigger || b.isTrigger) Both(a, b, "OnTriggerEnter", x => x);
                 else if (Moves(a) || Moves(b)) Both(a, b, "OnCollisionEnter", x => new Collision { collider = x });
             }
+            var alive = new HashSet<Collider>(live.Select(l => l.c));
             foreach ((Collider a, Collider b) in touching.Where(p => !now.Contains(p)).ToArray())
-                if ((a.isTrigger || b.isTrigger) && live.Contains(a) && live.Contains(b)) Both(a, b, "OnTriggerExit", x => x);
+                if ((a.isTrigger || b.isTrigger) && alive.Contains(a) && alive.Contains(b)) Both(a, b, "OnTriggerExit", x => x);
             touching = now;
         }
 
