@@ -19,7 +19,7 @@ public static partial class Scenes
 
     static void Level()
     {
-        Player();
+        GameObject player = Player();
         var fx = new GameObject("SoundFX");
         fx.AddComponent<AudioSource>();
         fx.AddComponent<SoundFX>().cm = Enumerable.Range(0, 22).Select(i => new AudioClip("sfx" + i)).ToArray();
@@ -31,7 +31,8 @@ public static partial class Scenes
         Box("movingPlatform", 68, 78, 0).AddComponent<PlatformMoveUpDown>().gameObject.tag = "movingPlatform";
         Box("Ground", 78, 115, 0).tag = "platform";
         Box("DeadPlatform", 110, 140, -20);
-        Box("Ground", 135, 1100, 0).tag = "platform";
+        Box("Ground", 135, 220, 0).tag = "platform";
+        Box("Ground", 226, 1100, 0).tag = "platform";
         Box("FinishPlatform", 1100, 1110, 0);
         Box("Ground", 1110, 1130, 0).tag = "platform";
 
@@ -58,9 +59,14 @@ public static partial class Scenes
         game.theTimesUpAudioClip = new AudioClip("timesUp");
         game.SpawnPoint = checkpoints;
         manager.AddComponent<LevelManager>().theLevel = Chapters;
+
+        Pickups();
+        Hazards();
+        Utilities();
+        if (Application.loadedLevelName.StartsWith("tutor")) Tutorials(player);
     }
 
-    static void Player()
+    static GameObject Player()
     {
         var player = new GameObject("Ixrotra") { tag = "Player" };
         player.AddComponent<CharacterController>().center = new Vector3(0, 1, 0);
@@ -85,6 +91,7 @@ public static partial class Scenes
         var footstep = Collider(Child(player, "footstep"), 0.8f, 0.4f, true);
         footstep.AddComponent<AudioSource>();
         footstep.AddComponent<IxrotraFootStep>().theAudioClip = new AudioClip("footstep");
+        return player;
     }
 
     static GameObject Child(GameObject parent, string name, float x = 0, float y = 0, float z = 0)
@@ -111,12 +118,17 @@ public static partial class Scenes
         return Collider(go, x1 - x0, 2, false);
     }
 
-    /// <summary>A trigger standing at x on the ground, its center y above it.</summary>
-    static GameObject Trigger(string name, float x, float y, float size)
+    static GameObject Put(string name, float x, float y)
     {
         var go = new GameObject(name);
         go.transform.position = new Vector3(x, y, 0);
-        return Collider(go, size, size, true);
+        return go;
+    }
+
+    /// <summary>A trigger standing at x on the ground, its center y above it.</summary>
+    static GameObject Trigger(string name, float x, float y, float size)
+    {
+        return Collider(Put(name, x, y), size, size, true);
     }
 
     static void Weapon<T>(string name, float x) where T : MonoBehaviour => Trigger(name, x, 1, 1).AddComponent<T>();

@@ -45,6 +45,7 @@ public class Shell
         if (w.Length == 0) return;
         string arg = string.Join(" ", w.Skip(1));
         int loads = Host.Loads;
+        lastLog = null;
         try
         {
             switch (w[0])

@@ -343,7 +343,7 @@ public class GuiManager : MonoBehaviour {
 		if ((PlayerPrefs.HasKey("weapon4")) && (PlayerPrefs.GetInt("weapon4") == 1) )
 		{guiPickToggle.hidden = false;}
 		
-		// Created hidden and disabled on the text layer, and nothing here ever shows it.
+		// Created hidden and disabled on the text layer; tutorON shows it and tutorOFF hides it.
 		keySprite = UIButton.create( theText, "touch_screen.png", "touch_screen.png", 0, 0);
 		keySprite.positionFromBottomRight(0.01f,0.4f);
 		keySprite.disabled = true;
@@ -1002,13 +1002,15 @@ public class GuiManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Empty. Callers sending this message get no effect.
+	/// Shows the hint sprite; tutorOFF hides it. The help text number picks nothing yet.
 	/// </summary>
 	public void tutorON(int theData)
 	{
+		keySprite.hidden = false;
 	}
 	public void tutorOFF(int theData)
 	{
+		keySprite.hidden = true;
 	}
 	
 }

@@ -78,10 +78,13 @@ public class goldCoins : MonoBehaviour
     }
 
     /// <summary>
-    /// Left empty, so this coin shows no floating score even if theScoreEffect is set.
+    /// Spawns theScoreEffect upright and passes goldCoin for it to display.
     /// </summary>
     public void UpdateScoreEffect()
     {
+        GameObject clonedScoreEffect = Instantiate(theScoreEffect, transform.position, Quaternion.identity) as GameObject; 
+        
+        clonedScoreEffect.SendMessage("updateScore", goldCoin, SendMessageOptions.DontRequireReceiver);
     }
 
 }

@@ -59,5 +59,8 @@ public class pot2_timeExpand : MonoBehaviour
 	
 	void UpdateScoreEffect()
 	{
+		GameObject clonedScoreEffect = Instantiate(theScoreEffect, transform.position, Quaternion.identity) as GameObject;
+		
+		clonedScoreEffect.SendMessage("updateScore", timeAdd, SendMessageOptions.DontRequireReceiver);
 	}
 }

@@ -60,5 +60,8 @@ public class pot3_health : MonoBehaviour
 	
 	void UpdateScoreEffect()
 	{
+		GameObject clonedScoreEffect = Instantiate(theScoreEffect, transform.position, Quaternion.identity) as GameObject;
+		
+		clonedScoreEffect.SendMessage("updateScore", healthAdd, SendMessageOptions.DontRequireReceiver);
 	}
 }
