@@ -62,6 +62,7 @@ public static partial class Scenes
 
         Pickups();
         Hazards();
+        Enemies();
         Utilities();
         if (Application.loadedLevelName.StartsWith("tutor")) Tutorials(player);
     }

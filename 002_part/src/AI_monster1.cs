@@ -124,6 +124,9 @@ public class AI_monster1 : MonoBehaviour
                 // The attack clip plays every step. The actual throws are timed separately below.
                 if (!beingHit)
                 {
+                    // we want to turn on the hands again, as the guard does
+                    WeaponState(true);
+
                     // plays attack animation
                     animation.Play("attack");
 

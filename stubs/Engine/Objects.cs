@@ -79,7 +79,7 @@ namespace UnityEngine
 
         public GameObject gameObject => this;
         public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public bool active { get => activeSelf; set => activeSelf = value; }
+        public bool active { get => activeSelf; set => SetActive(value); }
         public Renderer renderer => GetComponent<Renderer>();
 
         internal bool inScene
@@ -112,9 +112,19 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
         public bool CompareTag(string t) => tag == t;
 
+        /// <summary>How often this object and its parents were switched on again: each time its colliders start anew.</summary>
+        internal int Generation => activations + (transform.parent?.gameObject.Generation ?? 0);
+        int activations;
+
+        void SetActive(bool state)
+        {
+            if (state && !activeSelf) activations++;
+            activeSelf = state;
+        }
+
         public void SetActiveRecursively(bool state)
         {
-            activeSelf = state;
+            SetActive(state);
             foreach (Transform child in transform.children.ToArray()) child.gameObject.SetActiveRecursively(state);
         }
 

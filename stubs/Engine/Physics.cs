@@ -103,7 +103,8 @@ namespace UnityEngine
 
     public static class Physics
     {
-        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        /// <summary>The pairs that overlap, with the generations of their objects: one switched off and on again overlaps anew.</summary>
+        static Dictionary<(Collider, Collider), (int, int)> touching = new Dictionary<(Collider, Collider), (int, int)>();
 
         internal static IEnumerable<Collider> Live() => Host.FindAll<Collider>().Where(c => c.enabled);
 
@@ -126,22 +127,25 @@ namespace UnityEngine
         {
             // Sorted by their left edge, a box is only compared with those that start before it ends.
             var live = Live().Select(c => (c, min: c.Min, max: c.Max, root: c.Root)).OrderBy(b => b.min.x).ToArray();
-            var now = new HashSet<(Collider, Collider)>();
+            var now = new Dictionary<(Collider, Collider), (int, int)>();
             for (int i = 0; i < live.Length; i++)
                 for (int j = i + 1; j < live.Length && live[j].min.x < live[i].max.x; j++)
                 {
                     var (a, b) = (live[i], live[j]);
                     if (a.root != b.root && a.min.y < b.max.y - 1e-4f && b.min.y < a.max.y - 1e-4f && a.min.z < b.max.z - 1e-4f
                         && b.min.z < a.max.z - 1e-4f && b.min.x < a.max.x - 1e-4f)
-                        now.Add(a.c.id < b.c.id ? (a.c, b.c) : (b.c, a.c));
+                    {
+                        var (first, second) = a.c.id < b.c.id ? (a.c, b.c) : (b.c, a.c);
+                        now[(first, second)] = (first.gameObject.Generation, second.gameObject.Generation);
+                    }
                 }
-            foreach ((Collider a, Collider b) in now.Where(p => !touching.Contains(p)).ToArray())
+            foreach ((Collider a, Collider b) in now.Where(p => !touching.TryGetValue(p.Key, out var g) || g != p.Value).Select(p => p.Key).ToArray())
             {
                 if (a.isTrigger || b.isTrigger) Both(a, b, "OnTriggerEnter", x => x);
                 else if (Moves(a) || Moves(b)) Both(a, b, "OnCollisionEnter", x => new Collision { collider = x });
             }
             var alive = new HashSet<Collider>(live.Select(l => l.c));
-            foreach ((Collider a, Collider b) in touching.Where(p => !now.Contains(p)).ToArray())
+            foreach ((Collider a, Collider b) in touching.Keys.Where(p => !now.ContainsKey(p)).ToArray())
                 if ((a.isTrigger || b.isTrigger) && alive.Contains(a) && alive.Contains(b)) Both(a, b, "OnTriggerExit", x => x);
             touching = now;
         }
@@ -152,7 +156,7 @@ namespace UnityEngine
             if (!b.destroyed && b.gameObject.activeInHierarchy) Scene.Deliver(b.gameObject, message, about(a));
         }
 
-        internal static void Reset() => touching = new HashSet<(Collider, Collider)>();
+        internal static void Reset() => touching.Clear();
 
         /// <summary>The nearest box the ray enters within the distance.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hit, float distance)
