@@ -44,12 +44,6 @@ namespace UnityEngine
             return copy.components[source.components.IndexOf((Component)original)];
         }
 
-        public static Object Instantiate(Object original)
-        {
-            Transform t = original is GameObject g ? g.transform : (original as Component)?.transform;
-            return Instantiate(original, t?.position ?? Vector3.zero, t?.rotation ?? Quaternion.identity);
-        }
-
         /// <summary>Removes the object at the end of the frame, or after t seconds.</summary>
         public static void Destroy(Object obj, float t = 0)
         {
@@ -74,8 +68,6 @@ namespace UnityEngine
             Attach(transform);
             Scene.objects.Add(this);
         }
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject gameObject => this;
         public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
@@ -181,20 +173,15 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
         public Animation animation => gameObject.GetComponent<Animation>();
         public AudioSource audio => gameObject.GetComponent<AudioSource>();
         public Rigidbody rigidbody => gameObject.GetComponent<Rigidbody>();
-        public Renderer renderer => gameObject.GetComponent<Renderer>();
         public Light light => gameObject.GetComponent<Light>();
         public Camera camera => gameObject.GetComponent<Camera>();
-        public Collider collider => gameObject.GetComponent<Collider>();
         public ParticleEmitter particleEmitter => gameObject.GetComponent<ParticleEmitter>();
 
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
-        public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-        public bool CompareTag(string t) => gameObject.CompareTag(t);
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.SendMessage(methodName, value, options);
         public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, null, options);
         public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.SendMessageUpwards(methodName, value, options);

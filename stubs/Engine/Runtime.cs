@@ -34,9 +34,7 @@ namespace UnityEngine
         public static bool anyKeyDown => down.Count > 0 || mouseDown;
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
-        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(string name) => up.Contains(Parse(name));
-        public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
         public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
         public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
 
@@ -246,7 +244,7 @@ namespace UnityEngine
         public static float PingPong(float t, float length) => length - Math.Abs(t % (2 * length) - length);
     }
 
-    public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
+    public enum WrapMode { Once, Loop, PingPong, ClampForever }
 
     public sealed class AnimationState
     {
