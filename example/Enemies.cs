@@ -64,7 +64,7 @@ public static partial class Scenes
                 root.AddComponent<ObstacleSound>();
             }
 
-            var hit = Collider(Child(root, kind.root + "_BeingHit", 0, 1.5f), 2, 3, true).AddComponent(kind.hit);
+            var hit = WithBox(Child(root, kind.root + "_BeingHit", 0, 1.5f), 2, 3, true).AddComponent(kind.hit);
             Set(hit, "particleHit", Particle(kind.root + "Hit"));
 
             var bones = new Dictionary<string, GameObject> { [""] = root };
@@ -72,7 +72,7 @@ public static partial class Scenes
             {
                 GameObject point = Bone(bones, path);
                 point.transform.localPosition = new Vector3(0, 1.5f, 1.2f);
-                Set(Collider(point, 1.2f, 1.2f, true).AddComponent(kind.thrower), "weapon", kind.projectile == null ? null : projectiles[kind.projectile]);
+                Set(WithBox(point, 1.2f, 1.2f, true).AddComponent(kind.thrower), "weapon", kind.projectile == null ? null : projectiles[kind.projectile]);
             }
             if (kind.root == "DungeonGuardian")
             {
@@ -95,7 +95,7 @@ public static partial class Scenes
 
     static Transform MeteorPrefab()
     {
-        var meteor = Host.MakePrefab(Collider(new GameObject("Meteor"), 1, 1, true)).AddComponent<Meteor>();
+        var meteor = Host.MakePrefab(WithBox(new GameObject("Meteor"), 1, 1, true)).AddComponent<Meteor>();
         meteor.theParticleHit = Particle("MeteorSparks");
         return meteor.transform;
     }

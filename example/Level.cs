@@ -86,10 +86,10 @@ public static partial class Scenes
             mount = Child(mount, bone, 0, bone == "base" ? 1 : 0, bone == "mount3" ? 0.8f : 0);
         foreach ((string weapon, string collider) in new[] { ("axe02", "AxeCollider"), ("hammer01", "HammerCollider"),
                      ("morningstar01", "MorningstarCollider"), ("pick01", "PickCollider"), ("sword1H03", "SwordCollider") })
-            Collider(Child(Child(mount, weapon), collider, 0, 0, 0.5f), 1.2f, 1.6f, true);
+            WithBox(Child(Child(mount, weapon), collider, 0, 0, 0.5f), 1.2f, 1.6f, true);
 
         Child(player, "PlayerTarget", 0, 1).tag = "PlayerTarget";
-        var footstep = Collider(Child(player, "footstep"), 0.8f, 0.4f, true);
+        var footstep = WithBox(Child(player, "footstep"), 0.8f, 0.4f, true);
         footstep.AddComponent<AudioSource>();
         footstep.AddComponent<IxrotraFootStep>().theAudioClip = new AudioClip("footstep");
         return player;
@@ -103,7 +103,7 @@ public static partial class Scenes
         return go;
     }
 
-    static GameObject Collider(GameObject go, float width, float height, bool trigger)
+    static GameObject WithBox(GameObject go, float width, float height, bool trigger)
     {
         var box = go.AddComponent<BoxCollider>();
         box.size = new Vector3(width, height, 4);
@@ -116,7 +116,7 @@ public static partial class Scenes
     {
         var go = new GameObject(name);
         go.transform.position = new Vector3((x0 + x1) / 2, top - 1, 0);
-        return Collider(go, x1 - x0, 2, false);
+        return WithBox(go, x1 - x0, 2, false);
     }
 
     static GameObject Put(string name, float x, float y)
@@ -129,7 +129,7 @@ public static partial class Scenes
     /// <summary>A trigger standing at x on the ground, its center y above it.</summary>
     static GameObject Trigger(string name, float x, float y, float size)
     {
-        return Collider(Put(name, x, y), size, size, true);
+        return WithBox(Put(name, x, y), size, size, true);
     }
 
     static void Weapon<T>(string name, float x) where T : MonoBehaviour => Trigger(name, x, 1, 1).AddComponent<T>();

@@ -75,7 +75,7 @@ public static partial class Scenes
     /// <summary>A projectile prefab: a solid box with a rigidbody, which its spawner copies.</summary>
     static T Projectile<T>(string name) where T : MonoBehaviour
     {
-        var go = Host.MakePrefab(Collider(new GameObject(name), 1, 1, false));
+        var go = Host.MakePrefab(WithBox(new GameObject(name), 1, 1, false));
         go.AddComponent<Rigidbody>();
         return go.AddComponent<T>();
     }

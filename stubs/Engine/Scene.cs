@@ -113,13 +113,10 @@ namespace UnityEngine
             copy.transform.parent = parent;
             copy.transform.localPosition = source.transform.localPosition;
             copy.transform.localRotation = source.transform.localRotation;
-            foreach (Component c in source.components.Skip(1))
-            {
-                building = true;
-                Component added = copy.AddComponent(c.GetType());
-                building = false;
-                added.CopyFrom(c);
-            }
+            bool wasBuilding = building;
+            building = true;
+            foreach (Component c in source.components.Skip(1)) copy.AddComponent(c.GetType()).CopyFrom(c);
+            building = wasBuilding;
             foreach (Transform child in source.transform.children.ToArray()) CloneTree(child.gameObject, copy.transform);
             return copy;
         }
