@@ -239,13 +239,23 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get => parent == null ? localPosition : parent.position + parent.rotation * localPosition;
+            get
+            {
+                Vector3 p = localPosition;
+                for (Transform t = parent; t != null; t = t.parent) p = t.localPosition + t.localRotation * p;
+                return p;
+            }
             set => localPosition = parent == null ? value : Quaternion.Inverse(parent.rotation) * (value - parent.position);
         }
 
         public Quaternion rotation
         {
-            get => parent == null ? localRotation : parent.rotation * localRotation;
+            get
+            {
+                Quaternion r = localRotation;
+                for (Transform t = parent; t != null; t = t.parent) r = t.localRotation * r;
+                return r;
+            }
             set => localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value;
         }
 

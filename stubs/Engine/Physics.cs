@@ -15,8 +15,9 @@ namespace UnityEngine
         public Vector3 center;
 
         internal virtual Vector3 Size => Vector3.one;
-        internal Vector3 Min => transform.position + transform.rotation * center - Size / 2;
-        internal Vector3 Max => transform.position + transform.rotation * center + Size / 2;
+        internal Vector3 Center => transform.position + transform.rotation * center;
+        internal Vector3 Min => Center - Size / 2;
+        internal Vector3 Max => Center + Size / 2;
         internal Transform Root { get { Transform t = transform; while (t.parent != null) t = t.parent; return t; } }
     }
 
@@ -126,7 +127,8 @@ namespace UnityEngine
         internal static void Step()
         {
             // Sorted by their left edge, a box is only compared with those that start before it ends.
-            var live = Live().Select(c => (c, min: c.Min, max: c.Max, root: c.Root)).OrderBy(b => b.min.x).ToArray();
+            var live = Live().Select(c => (c, mid: c.Center, half: c.Size / 2, root: c.Root))
+                .Select(b => (b.c, min: b.mid - b.half, max: b.mid + b.half, b.root)).OrderBy(b => b.min.x).ToArray();
             var now = new Dictionary<(Collider, Collider), (int, int)>();
             for (int i = 0; i < live.Length; i++)
                 for (int j = i + 1; j < live.Length && live[j].min.x < live[i].max.x; j++)

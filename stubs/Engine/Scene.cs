@@ -30,34 +30,43 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static bool building;
         internal static int frame;
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<(Type, string), (MethodInfo method, Type parameter)> methods = new Dictionary<(Type, string), (MethodInfo, Type)>();
 
-        internal static IEnumerable<MonoBehaviour> Behaviours() =>
-            objects.ToArray().Where(go => go.inScene).SelectMany(go => go.components.OfType<MonoBehaviour>()).ToArray();
+        internal static List<MonoBehaviour> Behaviours() => Components<MonoBehaviour>(go => go.inScene);
+
+        internal static List<T> Components<T>(Func<GameObject, bool> where) where T : Component
+        {
+            var found = new List<T>();
+            foreach (GameObject go in objects)
+                if (where(go))
+                    foreach (Component c in go.components)
+                        if (c is T t && !c.destroyed) found.Add(t);
+            return found;
+        }
 
         static bool Live(MonoBehaviour b) => !b.destroyed && b.gameObject.activeInHierarchy && b.gameObject.inScene;
 
-        static MethodInfo Find(Type type, string name)
+        /// <summary>The instance method of that name with at most one parameter, and that parameter's type.</summary>
+        static (MethodInfo method, Type parameter) Find(Type type, string name)
         {
-            if (methods.TryGetValue((type, name), out MethodInfo found)) return found;
+            if (methods.TryGetValue((type, name), out var cached)) return cached;
+            MethodInfo found = null;
             for (Type t = type; t != null && found == null && t != typeof(MonoBehaviour); t = t.BaseType)
                 found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                     .Where(m => m.Name == name && m.GetParameters().Length <= 1)
                     .OrderByDescending(m => m.GetParameters().Length).FirstOrDefault();
-            return methods[(type, name)] = found;
+            return methods[(type, name)] = (found, found?.GetParameters().FirstOrDefault()?.ParameterType);
         }
 
         /// <summary>Calls a method by name on one behaviour; a returned IEnumerator runs as a coroutine.</summary>
         internal static bool Deliver(MonoBehaviour b, string name, object value, out Coroutine started)
         {
             started = null;
-            MethodInfo m = Find(b.GetType(), name);
+            (MethodInfo m, Type pt) = Find(b.GetType(), name);
             if (m == null) return false;
-            ParameterInfo[] ps = m.GetParameters();
-            object[] args = new object[ps.Length];
-            if (ps.Length == 1)
+            object[] args = pt == null ? Array.Empty<object>() : new object[1];
+            if (pt != null)
             {
-                Type pt = ps[0].ParameterType;
                 if (value == null) args[0] = pt.IsValueType ? Activator.CreateInstance(pt) : null;
                 else if (pt.IsInstanceOfType(value)) args[0] = value;
                 else if (pt.IsPrimitive && value is IConvertible) args[0] = Convert.ChangeType(value, pt);
@@ -274,7 +283,6 @@ namespace UnityEngine
         /// <summary>The first scene object of that name, active or not.</summary>
         public static GameObject Named(string name) => Scene.objects.FirstOrDefault(go => go.name == name && go.inScene);
 
-        public static IEnumerable<T> FindAll<T>() where T : Component =>
-            Scene.objects.Where(go => go.inScene && go.activeInHierarchy).SelectMany(go => go.components.OfType<T>()).Where(c => !c.destroyed).ToArray();
+        public static IEnumerable<T> FindAll<T>() where T : Component => Scene.Components<T>(go => go.inScene && go.activeInHierarchy);
     }
 }
