@@ -1002,7 +1002,8 @@ public class GuiManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Shows the hint sprite; tutorOFF hides it. The help text number is not used: the HUD has one hint.
+	/// Shows the hint sprite; tutorOFF hides it. The help text number is not used: the HUD has one
+	/// hint.
 	/// </summary>
 	public void tutorON(int theData)
 	{
