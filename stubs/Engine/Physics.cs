@@ -109,9 +109,10 @@ namespace UnityEngine
 
         internal static IEnumerable<Collider> Live() => Host.FindAll<Collider>().Where(c => c.enabled);
 
-        internal static bool Overlap(Collider a, Collider b)
+        internal static bool Overlap(Collider a, Collider b) => Overlap(a.Min, a.Max, b.Min, b.Max);
+
+        static bool Overlap(Vector3 aMin, Vector3 aMax, Vector3 bMin, Vector3 bMax)
         {
-            Vector3 aMin = a.Min, aMax = a.Max, bMin = b.Min, bMax = b.Max;
             return aMin.x < bMax.x - 1e-4f && bMin.x < aMax.x - 1e-4f && aMin.y < bMax.y - 1e-4f && bMin.y < aMax.y - 1e-4f
                 && aMin.z < bMax.z - 1e-4f && bMin.z < aMax.z - 1e-4f;
         }
@@ -134,8 +135,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < live.Length && live[j].min.x < live[i].max.x; j++)
                 {
                     var (a, b) = (live[i], live[j]);
-                    if (a.root != b.root && a.min.y < b.max.y - 1e-4f && b.min.y < a.max.y - 1e-4f && a.min.z < b.max.z - 1e-4f
-                        && b.min.z < a.max.z - 1e-4f && b.min.x < a.max.x - 1e-4f)
+                    if (a.root != b.root && Overlap(a.min, a.max, b.min, b.max))
                     {
                         var (first, second) = a.c.id < b.c.id ? (a.c, b.c) : (b.c, a.c);
                         now[(first, second)] = (first.gameObject.Generation, second.gameObject.Generation);
