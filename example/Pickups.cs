@@ -1,5 +1,6 @@
 // The level's pickups, hazards, tutorial zones and scene utilities, with the prefabs their fields
 // name (see README for where each stands).
+using System.Linq;
 using UnityEngine;
 
 public static partial class Scenes
@@ -9,43 +10,33 @@ public static partial class Scenes
         GameObject scoreEffect = Host.MakePrefab(new GameObject("ScoreEffect"));
         scoreEffect.AddComponent<ScoreEffect>().theColor = new Color(1, 1, 1, 1);
 
-        var coin = Pickup<goldCoins>("GoldCoin", 150);
-        (coin.theParticle, coin.theScoreEffect) = (Particle("CoinSparks"), scoreEffect);
+        Pickup<goldCoins>("GoldCoin", 150, scoreEffect);
         var host = new GameObject("CoinHost");
         host.AddComponent<goldCoinsUpward>();
-        var upward = Pickup<goldCoins>("GoldCoinUp", 155);
-        upward.transform.parent = host.transform;
-        (upward.theParticle, upward.theScoreEffect) = (Particle("CoinSparks"), scoreEffect);
+        Pickup<goldCoins>("GoldCoinUp", 155, scoreEffect).transform.parent = host.transform;
+        Pickup<bag02_goldCoin>("CoinBag", 160, scoreEffect);
+        Pickup<powerUp>("PowerUp", 165, scoreEffect);
+        Pickup<timeExpand>("TimeExpand", 170, scoreEffect);
+        Pickup<health>("Health", 175, scoreEffect);
+        Pickup<pot1_Lives>("PotLives", 180, scoreEffect);
+        Pickup<pot2_timeExpand>("PotTime", 185, scoreEffect);
+        Pickup<pot3_health>("PotHealth", 190, scoreEffect);
 
-        CoinBag(Pickup<bag02_goldCoin>("CoinBag", 160));
-        var power = Pickup<powerUp>("PowerUp", 165);
-        (power.theParticle, power.theSpawnParticle, power.theScoreEffect) = (Particle("PowerSparks"), Particle("PowerSpawn"), scoreEffect);
-        var time = Pickup<timeExpand>("TimeExpand", 170);
-        (time.theParticle, time.theSpawnParticle, time.theScoreEffect) = (Particle("TimeSparks"), Particle("TimeSpawn"), scoreEffect);
-        var heal = Pickup<health>("Health", 175);
-        (heal.theParticle, heal.theSpawnParticle, heal.theScoreEffect) = (Particle("HealthSparks"), Particle("HealthSpawn"), scoreEffect);
-        var lives = Pickup<pot1_Lives>("PotLives", 180);
-        (lives.theParticle, lives.theSpawnParticle) = (Particle("LivesSparks"), Particle("LivesSpawn"));
-        var potTime = Pickup<pot2_timeExpand>("PotTime", 185);
-        (potTime.theParticle, potTime.theSpawnParticle, potTime.theScoreEffect) = (Particle("TimeSparks"), Particle("TimeSpawn"), scoreEffect);
-        PotHealth(Pickup<pot3_health>("PotHealth", 190), scoreEffect);
-
-        var chest = Pickup<chest>("Chest", 200);
+        var chest = Pickup<chest>("Chest", 200, scoreEffect);
         chest.gameObject.AddComponent<Animation>();
-        chest.theParticle = Particle("ChestSparks");
-        var bag = Pickup<bag02_goldCoin>("CoinBag", 0);
-        CoinBag(bag);
-        var pot = Pickup<pot3_health>("PotHealth", 0);
-        PotHealth(pot, scoreEffect);
-        chest.theChestContain = new[] { Host.MakePrefab(bag.gameObject).transform, Host.MakePrefab(pot.gameObject).transform };
+        chest.theChestContain = new MonoBehaviour[] { Pickup<bag02_goldCoin>("CoinBag", 0, scoreEffect), Pickup<pot3_health>("PotHealth", 0, scoreEffect) }
+            .Select(content => Host.MakePrefab(content.gameObject).transform).ToArray();
     }
 
-    static void CoinBag(bag02_goldCoin bag) => (bag.theParticle, bag.theSpawnParticle) = (Particle("BagSparks"), Particle("BagSpawn"));
-
-    static void PotHealth(pot3_health pot, GameObject scoreEffect) =>
-        (pot.theParticle, pot.theSpawnParticle, pot.theScoreEffect) = (Particle("HealthSparks"), Particle("HealthSpawn"), scoreEffect);
-
-    static T Pickup<T>(string name, float x) where T : MonoBehaviour => Trigger(name, x, 1, 1.5f).AddComponent<T>();
+    /// <summary>A pickup with the particles and the score pop-up that its fields name, where it has them.</summary>
+    static T Pickup<T>(string name, float x, GameObject scoreEffect) where T : MonoBehaviour
+    {
+        var pickup = Trigger(name, x, 1, 1.5f).AddComponent<T>();
+        Set(pickup, "theParticle", Particle(name + "Sparks"));
+        Set(pickup, "theSpawnParticle", Particle(name + "Spawn"));
+        Set(pickup, "theScoreEffect", scoreEffect);
+        return pickup;
+    }
 
     static void Hazards()
     {

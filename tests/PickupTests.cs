@@ -202,7 +202,7 @@ public class PickupTests : Play
     {
         Open("scene01");
         Do("move Ixrotra 150 0 0", "wait 0.04");
-        var sparks = Named("CoinSparks(Clone)").GetComponent<ParticleEmitter>();
+        var sparks = Named("GoldCoinSparks(Clone)").GetComponent<ParticleEmitter>();
         Assert.True(sparks.emit);
         Do("wait 0.1");
         Assert.False(sparks.emit);
