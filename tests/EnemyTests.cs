@@ -10,7 +10,6 @@ public class EnemyTests : Play
 
     static string Move(float x) => "move Ixrotra " + x.ToString(CultureInfo.InvariantCulture) + " 0 0";
     static int Count(string text, string part) => text.Split('\n').Count(l => l.Contains(part));
-    static int PlayerHealth => Named("_gameManager").GetComponent<GameManager>().currentHealth;
 
     /// <summary>Stands the player, sword in hand, just left of the enemy, facing it, once all have had time to wind up.</summary>
     void Face(string root, string weapon = "weapon5", int number = 5)

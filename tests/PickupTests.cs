@@ -109,6 +109,18 @@ public class PickupTests : Play
     }
 
     [Fact]
+    public void TheAxeIsLobbedAndComesDownOnAPlayerThirtyUnitsAway()
+    {
+        Open("scene01");
+        Do("move Ixrotra 310 0 0", "wait 7.5");
+        int health = PlayerHealth;
+        Assert.True(At("Axe03_SiauLie(Clone)").y < 12);
+        Do("wait 1");
+        Assert.Null(Named("Axe03_SiauLie(Clone)"));
+        Assert.Equal(health - 10, PlayerHealth);
+    }
+
+    [Fact]
     public void AMeteorHurtsThePlayerUnlessAWeaponBreaksIt()
     {
         Open("scene03");

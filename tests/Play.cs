@@ -31,6 +31,7 @@ public abstract class Play
     protected string Screen() => Do("show");
     protected static GameObject Named(string name) => Host.Named(name);
     protected static Vector3 At(string name) => Host.Named(name).transform.position;
+    protected static int PlayerHealth => Named("_gameManager").GetComponent<GameManager>().currentHealth;
     protected static string Clip(string name) => Host.Named(name).GetComponent<Animation>().playing;
 
     /// <summary>Sends a message to an object as the game's own scripts send it.</summary>

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, not Unity itself: plain physics with axis-aligned boxes (trigger
-// and collision events, a character controller, rigidbody poses, ray casts) and a side-view camera.
+// and collision events, a character controller, rigidbodies that fall, ray casts) and a side-view camera.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,6 +51,9 @@ namespace UnityEngine
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
         public void MovePosition(Vector3 p) => transform.position = p;
         public void MoveRotation(Quaternion r) => transform.rotation = r;
+
+        /// <summary>What gravity has given it: a body falls at 9.81 per second² on top of where it is moved.</summary>
+        internal Vector3 fall;
     }
 
     /// <summary>A box that walks: stands on solid boxes below it and is stopped by those at its sides.</summary>
@@ -127,6 +130,11 @@ namespace UnityEngine
         /// <summary>Sends enter events for pairs that began to overlap and exit events for triggers that parted.</summary>
         internal static void Step()
         {
+            foreach (Rigidbody r in Host.FindAll<Rigidbody>())
+            {
+                r.fall.y -= 9.81f * Time.deltaTime;
+                r.transform.position += r.fall * Time.deltaTime;
+            }
             // Sorted by their left edge, a box is only compared with those that start before it ends.
             var live = Live().Select(c => (c, mid: c.Center, half: c.Size / 2, root: c.Root))
                 .Select(b => (b.c, min: b.mid - b.half, max: b.mid + b.half, b.root)).OrderBy(b => b.min.x).ToArray();
