@@ -5,12 +5,13 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-    /// <summary>The chapters in the order of the chapter menu, as LevelManager.theLevel holds them.</summary>
+    /// <summary>The chapters in the order of the chapter menu. LevelManager.theLevel holds them and then
+    /// sceneFinish, the scene after the last one, since it reads the entry after a match.</summary>
     public static readonly string[] Chapters =
         Enumerable.Range(0, 6).SelectMany(b => Enumerable.Range(b * 5 + 1, b < 5 ? 5 : 3).Select(n => "scene" + n.ToString("00")).Append("bos__0" + (b + 1))).ToArray();
 
     public static readonly string[] Levels =
-        Chapters.Concat(Enumerable.Range(1, 5).Select(n => "tutor0" + n)).Append("level1").ToArray();
+        Chapters.Concat(Enumerable.Range(1, 5).Select(n => "tutor0" + n)).ToArray();
 
     static void RegisterLevels()
     {
@@ -58,7 +59,7 @@ public static partial class Scenes
         game.guiFPSinfo = new GameObject("GuiFpsTx").AddComponent<GUIText>();
         game.theTimesUpAudioClip = new AudioClip("timesUp");
         game.SpawnPoint = checkpoints;
-        manager.AddComponent<LevelManager>().theLevel = Chapters;
+        manager.AddComponent<LevelManager>().theLevel = Chapters.Append("sceneFinish").ToArray();
 
         Pickups();
         Hazards();

@@ -12,11 +12,11 @@ public class EnemyTests : Play
     static int Count(string text, string part) => text.Split('\n').Count(l => l.Contains(part));
 
     /// <summary>Stands the player, sword in hand, just left of the enemy, facing it, once all have had time to wind up.</summary>
-    void Face(string root, string weapon = "weapon5", int number = 5)
+    void Face(string root, string weapon = "weapon5", int number = 5, string level = "scene01")
     {
         PlayerPrefs.SetInt(weapon, 1);
         PlayerPrefs.SetInt("currentWeapon", number);
-        Open("scene01");
+        Open(level);
         Do("wait 3.1");
         Do(Move(At(root).x - 1.8f), "wait 0.1");
     }
@@ -91,6 +91,16 @@ public class EnemyTests : Play
         Do("wait 1.1");
         Do(Move(At("Guard").x - 1.8f), "wait 0.1");
         Assert.Equal(100 - 14, PlayerHealth);
+    }
+
+    [Fact]
+    public void TheLastBossLevelLoadsWholeAndHitsHarderThanTheChapterBefore()
+    {
+        Assert.DoesNotContain("Exception", Do("load bos__06"));
+        Face("Guard", level: "scene28");
+        int before = 100 - PlayerHealth;
+        Face("Guard", level: "bos__06");
+        Assert.Equal(before + 1, 100 - PlayerHealth);
     }
 
     [Fact]

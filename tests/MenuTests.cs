@@ -215,10 +215,20 @@ public class MenuTests : Play
         Assert.Equal("sceneFinish", Scene);
         Do("wait 0.2");
         Assert.Equal("sceneMenu", Scene);
+    }
 
+    [Fact]
+    public void PlayAgainStartsTheFirstLevelWithItsWholeHud()
+    {
         Open("sceneFinish");
         Do("click Play Again!");
-        Assert.Equal("level1", Scene);
+        Assert.Equal("scene01", Scene);
+        Do("wait 1.5");
+        Assert.DoesNotContain("go_on.png", Screen());
+        Do("touch pause_button_off.png");
+        string paused = Screen();
+        Assert.Contains("continue1.png", paused);
+        Assert.Contains("exit1.png", paused);
     }
 
     [Fact]
