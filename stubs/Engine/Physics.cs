@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine, not Unity itself: plain physics with axis-aligned boxes (trigger
-// and collision events, a character controller, rigidbodies that fall, ray casts) and a side-view camera.
+// and collision events, a character controller, rigidbodies that fall, ray casts) and a side-view
+// camera.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -127,7 +128,8 @@ namespace UnityEngine
             return false;
         }
 
-        /// <summary>Sends enter events for pairs that began to overlap and exit events for triggers that parted.</summary>
+        /// <summary>Lets rigidbodies fall, then sends enter events for pairs that began to overlap and exit
+        /// events for triggers that parted.</summary>
         internal static void Step()
         {
             foreach (Rigidbody r in Host.FindAll<Rigidbody>())
