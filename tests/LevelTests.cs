@@ -266,8 +266,16 @@ public class LevelTests : Play
         Assert.Equal("sceneSubMenu", Scene);
         Assert.Equal(120, PlayerPrefs.GetFloat("currentScore"));
         Assert.Equal(1, PlayerPrefs.GetInt("lastSceneNumber"));
-        Assert.Matches(@"chapter2_1.png at \d+,\d+ 48x48\n", Screen());
-        Assert.Contains("chapter3_1.png at 720,32 48x48 disabled", Screen());
+        string menu = Screen();
+        Assert.Matches(@"chapter2_1.png at \d+,\d+ 48x48\n", menu);
+        Assert.DoesNotContain("chapter3_1.png", menu);
+        Assert.Contains("newAchievement.png", menu);
+        Do("touch newAchievement.png");
+        Assert.True(Named("Twitter").activeInHierarchy);
+        Do("wait 1");
+        Assert.DoesNotContain("newAchievement.png", Screen());
+        Open("sceneSubMenu");
+        Assert.DoesNotContain("newAchievement.png", Screen());
     }
 
     [Theory]

@@ -35,12 +35,16 @@ public class MenuTests : Play
         Assert.Equal("sceneCredit", Scene);
     }
 
+    static void SaveARun()
+    {
+        foreach (string key in new[] { "currentScore", "currentLives", "currentWeapon", "weapon1", "weapon5", "currentSceneNumber", "lastLevel", "lastSceneNumber", "currentSpawnPoint" })
+            PlayerPrefs.SetInt(key, 3);
+    }
+
     [Fact]
     public void NewGameForgetsTheRunAndStartsTheFirstScene()
     {
-        foreach (string key in new[] { "currentScore", "currentLives", "currentWeapon", "weapon1", "weapon5", "currentScene", "currentSceneNumber", "lastLevel", "lastSceneNumber", "currentSpawnPoint" })
-            PlayerPrefs.SetInt(key, 3);
-        PlayerPrefs.SetString("currentScene", "scene04");
+        SaveARun();
         Open("sceneMenu");
         Do("touch newgames1.png");
         Assert.Empty(PlayerPrefs.Lines());
@@ -48,16 +52,36 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void ChapterSlotsAboveTheProgressAreDisabledAndOpenOnesLoadThroughTheLoadingScene()
+    public void NewGameOverASavedSceneAsksFirstAndKeepsTheSaveUnlessConfirmed()
+    {
+        SaveARun();
+        PlayerPrefs.SetString("currentScene", "scene04");
+        Open("sceneMenu");
+        Do("touch newgames1.png");
+        Assert.Equal("sceneConfirm", Scene);
+        Assert.Contains("areyousure.png", Screen());
+        Do("touch back1.png");
+        Assert.Equal("sceneMenu", Scene);
+        Assert.Equal(("scene04", 3, 3), (PlayerPrefs.GetString("currentScene"), PlayerPrefs.GetInt("weapon1"), PlayerPrefs.GetInt("lastSceneNumber")));
+
+        Do("touch newgames1.png", "touch ok1.png");
+        Assert.Empty(PlayerPrefs.Lines());
+        Assert.Equal("scene01", Scene);
+    }
+
+    [Fact]
+    public void ChapterSlotsAboveTheProgressShowOnlyTheirBagAndOpenOnesLoadThroughTheLoadingScene()
     {
         PlayerPrefs.SetInt("lastSceneNumber", 3);
         Open("sceneSubMenu");
         string page = Screen();
         Assert.Contains("chapter4_1.png at 48,128 48x48\n", page);
-        Assert.Contains("chapter5_1.png at 384,128 48x48 disabled", page);
-        Assert.Contains("bossLevel3_1.png at 720,512 48x48 disabled", page);
+        Assert.DoesNotContain("bagpack.png at 48,128", page);
+        Assert.DoesNotContain("chapter5_1.png", page);
+        Assert.Contains("bagpack.png at 384,128 48x48\n", page);
+        Assert.Contains("bagpack.png at 720,512 48x48\n", page);
 
-        Do("touch chapter5_1.png");
+        Do("mouse 408 152");
         Assert.Equal("sceneSubMenu", Scene);
         Do("touch chapter4_1.png");
         Assert.Equal("sceneLoading", Scene);
@@ -70,7 +94,7 @@ public class MenuTests : Play
         Open("sceneSubMenu");
         Do("touch next1.png");
         Assert.Equal("sceneSubMenu1", Scene);
-        Assert.Contains("bossLevel6_1.png at 48,512 48x48 disabled", Screen());
+        Assert.Contains("bagpack.png at 48,512 48x48\n", Screen());
         Do("touch back1.png");
         Assert.Equal("sceneSubMenu", Scene);
         Do("touch exit1.png");
@@ -87,7 +111,7 @@ public class MenuTests : Play
         Open("sceneSubMenu");
         string pages = Screen() + Do("touch next1.png", "show");
         Assert.Matches(open + @" at \d+,\d+ 48x48\n", pages);
-        Assert.Matches(closed + @" at \d+,\d+ 48x48 disabled", pages);
+        Assert.DoesNotContain(closed, pages);
     }
 
     [Fact]
@@ -118,25 +142,6 @@ public class MenuTests : Play
         Open("tutorSubMenu");
         Do("touch exit1.png");
         Assert.Equal("sceneMenu", Scene);
-    }
-
-    [Fact]
-    public void ConfirmDropsTheSavedSceneOrGoesBack()
-    {
-        PlayerPrefs.SetString("currentScene", "scene05");
-        PlayerPrefs.SetInt("currentSceneNumber", 4);
-        PlayerPrefs.SetInt("lastSceneNumber", 4);
-        Open("sceneConfirm");
-        Do("touch back1.png");
-        Assert.Equal("sceneMenu", Scene);
-        Assert.True(PlayerPrefs.HasKey("currentScene"));
-
-        Open("sceneConfirm");
-        Do("touch ok1.png");
-        Assert.False(PlayerPrefs.HasKey("currentScene"));
-        Assert.False(PlayerPrefs.HasKey("currentSceneNumber"));
-        Assert.Equal(4, PlayerPrefs.GetInt("lastSceneNumber"));
-        Assert.Equal("scene01", Scene);
     }
 
     [Fact]

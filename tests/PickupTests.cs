@@ -162,13 +162,16 @@ public class PickupTests : Play
     }
 
     [Fact]
-    public void LeavingAHintZoneRemovesItAndTheHideZoneHidesTheHint()
+    public void LeavingAHintZoneHidesTheHintAndRemovesTheZoneAndTheHideZoneHidesTheHint()
     {
         Open("tutor02");
-        Do("move Ixrotra 30 0 0", "wait 0.1", "move Ixrotra 25 0 0", "wait 0.1");
-        Assert.Null(Named("TutorialHint"));
+        Do("move Ixrotra 30 0 0", "wait 0.1");
         Assert.Contains("touch_screen.png", Screen());
-        Do("wait 3", "move Ixrotra 34 0 0", "wait 0.1");
+        Do("move Ixrotra 25 0 0", "wait 0.1");
+        Assert.Null(Named("TutorialHint"));
+        Assert.DoesNotContain("touch_screen.png", Screen());
+        Send("Ixrotra", "tutorON", 1);
+        Do("move Ixrotra 34 0 0", "wait 0.1");
         Assert.DoesNotContain("touch_screen.png", Screen());
     }
 

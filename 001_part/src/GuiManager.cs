@@ -695,7 +695,8 @@ public class GuiManager : MonoBehaviour {
 		// Each frame, the held state of every control is sent to components on this same
 		// GameObject. With both left and right held, no branch matches, so the last movement
 		// message stays in effect. These SendMessage calls require a receiver, so Unity reports an
-		// error if nothing on this object handles them.
+		// error if nothing on this object handles them. Without the player Start made no buttons.
+		if(thePlayer == null) return;
 		if(btRight.highlighted && !btLeft.highlighted)
 		{
 			SendMessage("ios_moveRight", true);	

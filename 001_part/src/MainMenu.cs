@@ -64,10 +64,15 @@ public class MainMenu : MonoBehaviour
 	}
 
     /// <summary>
-    /// Clears score, lives, weapons, scene progress and spawn point so nothing from an earlier run
-    /// carries over.
+    /// With a saved scene, asks first (sceneConfirm) and keeps everything. Otherwise clears score,
+    /// lives, weapons, scene progress and spawn point so nothing from an earlier run carries over.
     /// </summary>
     void doNewButton(){
+		//If already have a save, prompt to erase it first!
+		if (PlayerPrefs.HasKey ("currentScene")){
+			Application.LoadLevel("sceneConfirm");
+			return;
+		}
 		PlayerPrefs.DeleteKey("currentScore");
 		PlayerPrefs.DeleteKey("currentLives");
 		PlayerPrefs.DeleteKey ("currentWeapon");
@@ -83,12 +88,7 @@ public class MainMenu : MonoBehaviour
 		PlayerPrefs.DeleteKey ("lastSceneNumber");	
 		PlayerPrefs.DeleteKey ("currentSpawnPoint");	
 			
-		//If already have a save, prompt to erase it first!
-		if (PlayerPrefs.HasKey ("currentScene")){
-			Application.LoadLevel("sceneConfirm");	
-		}  else {	
-       		Application.LoadLevel("scene01");	
-		}
+       	Application.LoadLevel("scene01");	
 	}
 
     void  doSettingButton ()

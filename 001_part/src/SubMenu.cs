@@ -22,8 +22,7 @@ public class SubMenu : MonoBehaviour {
 
 	/// <summary>
 	/// Builds the navigation buttons, then every chapter and bag button for the loaded page. It
-	/// then runs a descending loop that shows and disables a range of chapter buttons and hides
-	/// their bags.
+	/// then runs a loop over the slots that shows each open chapter or each locked one's bag.
 	/// </summary>
 	void Start (){
 		
@@ -44,10 +43,10 @@ public class SubMenu : MonoBehaviour {
 		// The Twitter window starts inactive. doAuthorizeRoutine turns it on when the tweet button
 		// is touched.
 		theTwitter.SetActiveRecursively(false);
-		PlayerPrefs.SetInt("WantToTweet", 0);
 		
-		// The tweet button is only created when "WantToTweet" reads 1 at this point.
+		// The tweet button is created once for each level cleared: the flag is read, then reset.
 		if(PlayerPrefs.GetInt("WantToTweet")==1){
+			PlayerPrefs.SetInt("WantToTweet", 0);
 			UnityEngine.Debug.Log("Do Tweeting");
 			twitToPost = UIButton.create(theHud, "newAchievement.png", "newAchievement.png", 0,0);
 			twitToPost.positionFromTopLeft(0.7f,0.05f);
@@ -265,95 +264,97 @@ public class SubMenu : MonoBehaviour {
 			
 			// loop to sort the 
 			for(int scnn = 35; scnn >= 1; scnn--){
+				// Chapters up to one past the progress are open; the later ones show their bag.
+				bool locked = scnn > currentSceneNumber + 1;
 				switch(scnn){							
 					case 1:
-						ch1.hidden = false;
-						// A handled slot shows its chapter image with touches disabled and hides
-						// the bag drawn at the same spot.
-						ch1.disabled = true;
-						bag1.hidden = true;
+						ch1.hidden = locked;
+						// An open slot shows its chapter and hides the bag drawn at the same spot;
+						// a locked one shows only the bag.
+						ch1.disabled = locked;
+						bag1.hidden = !locked;
 					break;
 					case 2:
-						ch2.hidden = false;
-						ch2.disabled = true;
-						bag2.hidden = true;
+						ch2.hidden = locked;
+						ch2.disabled = locked;
+						bag2.hidden = !locked;
 					break;
 					case 3:
-						ch3.hidden = false;
-						ch3.disabled = true;
-						bag3.hidden = true;
+						ch3.hidden = locked;
+						ch3.disabled = locked;
+						bag3.hidden = !locked;
 					break;
 					case 4:
-						ch4.hidden = false;
-						ch4.disabled = true;
-						bag4.hidden = true;
+						ch4.hidden = locked;
+						ch4.disabled = locked;
+						bag4.hidden = !locked;
 					break;
 					case 5:
-						ch5.hidden = false;
-						ch5.disabled = true;
-						bag5.hidden = true;
+						ch5.hidden = locked;
+						ch5.disabled = locked;
+						bag5.hidden = !locked;
 					break;
 					case 6:
-						ch6.hidden = false;
-						ch6.disabled = true;
-						bag6.hidden = true;
+						ch6.hidden = locked;
+						ch6.disabled = locked;
+						bag6.hidden = !locked;
 					break;
 					case 7:
-						ch7.hidden = false;
-						ch7.disabled = true;
-						bag7.hidden = true;
+						ch7.hidden = locked;
+						ch7.disabled = locked;
+						bag7.hidden = !locked;
 					break;
 					case 8:
-						ch8.hidden = false;
-						ch8.disabled = true;
-						bag8.hidden = true;
+						ch8.hidden = locked;
+						ch8.disabled = locked;
+						bag8.hidden = !locked;
 					break;
 					case 9:
-						ch9.hidden = false;
-						ch9.disabled = true;
-						bag9.hidden =true;
+						ch9.hidden = locked;
+						ch9.disabled = locked;
+						bag9.hidden = !locked;
 					break;
 					case 10:
-						ch10.hidden = false;
-						ch10.disabled = true;
-						bag10.hidden = true;
+						ch10.hidden = locked;
+						ch10.disabled = locked;
+						bag10.hidden = !locked;
 					break;
 					case 11:
-						ch11.hidden = false;
-						ch11.disabled = true;
-						bag11.hidden = true;
+						ch11.hidden = locked;
+						ch11.disabled = locked;
+						bag11.hidden = !locked;
 					break;
 					case 12:
-						ch12.hidden = false;
-						ch12.disabled = true;
-						bag12.hidden = true;
+						ch12.hidden = locked;
+						ch12.disabled = locked;
+						bag12.hidden = !locked;
 					break;
 					case 13:
-						ch13.hidden = false;
-						ch13.disabled = true;
-						bag13.hidden = true;
+						ch13.hidden = locked;
+						ch13.disabled = locked;
+						bag13.hidden = !locked;
 					break;
 					case 14:
-						ch14.hidden = false;
-						ch14.disabled = true;
-						bag14.hidden = true;
+						ch14.hidden = locked;
+						ch14.disabled = locked;
+						bag14.hidden = !locked;
 					break;
 					case 15:
-						ch15.hidden = false;
-						ch15.disabled = true;
-						bag15.hidden = true;
+						ch15.hidden = locked;
+						ch15.disabled = locked;
+						bag15.hidden = !locked;
 					break;case 16:
-						ch16.hidden = false;
-						ch16.disabled = true;
-						bag16.hidden = true;
+						ch16.hidden = locked;
+						ch16.disabled = locked;
+						bag16.hidden = !locked;
 					break;case 17:
-						ch17.hidden = false;
-						ch17.disabled = true;
-						bag17.hidden = true;
+						ch17.hidden = locked;
+						ch17.disabled = locked;
+						bag17.hidden = !locked;
 					break;case 18:
-						ch18.hidden = false;
-						ch18.disabled = true;
-						bag18.hidden = true;
+						ch18.hidden = locked;
+						ch18.disabled = locked;
+						bag18.hidden = !locked;
 					break;case 19:
 					break;case 20:
 					break;case 21:
@@ -374,9 +375,6 @@ public class SubMenu : MonoBehaviour {
 
 					break;
 				}
-				// The break comes after the switch, so the slot equal to currentSceneNumber + 2 is
-				// itself handled before the loop ends.
-				if(scnn <= currentSceneNumber + 2){break;}
 			}
 
 			}else if(Application.loadedLevelName =="sceneSubMenu1"){	
@@ -524,6 +522,7 @@ public class SubMenu : MonoBehaviour {
 			
 				// loop to sort the 
 				for(int scnn = 35; scnn >= 1; scnn--){
+				bool locked = scnn > currentSceneNumber + 1;
 				switch(scnn){							
 					case 1:
 					break;
@@ -562,89 +561,86 @@ public class SubMenu : MonoBehaviour {
 					case 18:
 					break;
 					case 19:
-						ch19.hidden = false;
-						ch19.disabled = true;
-						bag19.hidden = true;
+						ch19.hidden = locked;
+						ch19.disabled = locked;
+						bag19.hidden = !locked;
 					break;
 					case 20:
-						ch20.hidden = false;
-						ch20.disabled = true;
-						bag20.hidden = true;
+						ch20.hidden = locked;
+						ch20.disabled = locked;
+						bag20.hidden = !locked;
 					break;
 					case 21:
-						ch21.hidden = false;
-						ch21.disabled = true;
-						bag21.hidden = true;
+						ch21.hidden = locked;
+						ch21.disabled = locked;
+						bag21.hidden = !locked;
 					break;
 					case 22:
-						ch22.hidden = false; 
-						ch22.disabled = true;
-						bag22.hidden = true;
+						ch22.hidden = locked; 
+						ch22.disabled = locked;
+						bag22.hidden = !locked;
 					break;
 					case 23:
-						ch23.hidden = false;
-						ch23.disabled = true;
-						bag23.hidden = true;
+						ch23.hidden = locked;
+						ch23.disabled = locked;
+						bag23.hidden = !locked;
 					break;
 					case 24:
-						ch24.hidden = false;
-						ch24.disabled = true;
-						bag24.hidden = true;
+						ch24.hidden = locked;
+						ch24.disabled = locked;
+						bag24.hidden = !locked;
 					break;
 					case 25:
-						ch25.hidden = false;
-						ch25.disabled = true;
-						bag25.hidden = true;
+						ch25.hidden = locked;
+						ch25.disabled = locked;
+						bag25.hidden = !locked;
 					break;
 					case 26:
-						ch26.hidden = false;
-						ch26.disabled = true;
-						bag26.hidden = true;
+						ch26.hidden = locked;
+						ch26.disabled = locked;
+						bag26.hidden = !locked;
 					break;
 					case 27:
-						ch27.hidden = false;
-						ch27.disabled = true;
-						bag27.hidden = true;
+						ch27.hidden = locked;
+						ch27.disabled = locked;
+						bag27.hidden = !locked;
 					break;
 					case 28:
-						ch28.hidden = false;
-						ch28.disabled = true;
-						bag28.hidden = true;
+						ch28.hidden = locked;
+						ch28.disabled = locked;
+						bag28.hidden = !locked;
 					break;
 					case 29:
-						ch29.hidden = false;
-						ch29.disabled = true;
-						bag29.hidden = true;
+						ch29.hidden = locked;
+						ch29.disabled = locked;
+						bag29.hidden = !locked;
 					break;
 					case 30:
-						ch30.hidden = false;
-						ch30.disabled = true;
-						bag30.hidden = true;
+						ch30.hidden = locked;
+						ch30.disabled = locked;
+						bag30.hidden = !locked;
 					break;
 					case 31:
-						ch31.hidden = false;
-						ch31.disabled = true;
-						bag31.hidden = true;
+						ch31.hidden = locked;
+						ch31.disabled = locked;
+						bag31.hidden = !locked;
 					break;
 					case 32:
-						ch32.hidden = false;
-						ch32.disabled = true;
-						bag32.hidden = true;
+						ch32.hidden = locked;
+						ch32.disabled = locked;
+						bag32.hidden = !locked;
 					break;
 					case 33:
-						ch33.hidden = false;
-						ch33.disabled = true;
-						bag33.hidden = true;
+						ch33.hidden = locked;
+						ch33.disabled = locked;
+						bag33.hidden = !locked;
 					break;
 					case 34:
-						ch34.hidden = false;
-						ch34.disabled = true;
-						bag34.hidden = true;
+						ch34.hidden = locked;
+						ch34.disabled = locked;
+						bag34.hidden = !locked;
 					break;
 				}
-				// As on the first page, the slot at currentSceneNumber + 2 is handled before
-				// breaking.
-				if(scnn <= currentSceneNumber + 2){break;}
 			}	
 
 

@@ -66,13 +66,13 @@ public class inGameTutor : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Leaving the zone destroys it without sending tutorOFF, so a shown hint stays up unless
-	/// another trigger or the timeout clears it.
+	/// Leaving the zone hides the hint and destroys the zone.
 	/// </summary>
 	void OnTriggerExit(Collider collision)
 	{
 		if(collision.gameObject.name == "Ixrotra")
 		{
+			player.SendMessage("tutorOFF", helpText, SendMessageOptions.DontRequireReceiver);
 			Destroy(gameObject);
 		}
 	}

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Confirmation screen: OK clears saved progress and restarts from the first scene, back returns to
-/// the main menu.
+/// Confirmation screen for New game over a saved scene: OK clears the run and restarts from the
+/// first scene, back returns to the main menu with the save kept.
 /// </summary>
 public class sceneConfirm : MonoBehaviour
 {
@@ -39,10 +39,20 @@ public class sceneConfirm : MonoBehaviour
 	
 	void doOkButton()
 	{
-		// Deleting both progress keys makes the restart begin with no saved scene, so nothing
-		// stored can resume the old run.
+		// Clears what New game clears, so nothing stored can resume the old run.
+		PlayerPrefs.DeleteKey("currentScore");
+		PlayerPrefs.DeleteKey("currentLives");
+		PlayerPrefs.DeleteKey("currentWeapon");
+		PlayerPrefs.DeleteKey("weapon1");
+		PlayerPrefs.DeleteKey("weapon2");
+		PlayerPrefs.DeleteKey("weapon3");
+		PlayerPrefs.DeleteKey("weapon4");
+		PlayerPrefs.DeleteKey("weapon5");
 		PlayerPrefs.DeleteKey("currentScene");
 		PlayerPrefs.DeleteKey("currentSceneNumber");
+		PlayerPrefs.DeleteKey("lastLevel");
+		PlayerPrefs.DeleteKey("lastSceneNumber");
+		PlayerPrefs.DeleteKey("currentSpawnPoint");
 		Application.LoadLevel("scene01");
 	}
 
