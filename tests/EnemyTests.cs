@@ -48,6 +48,19 @@ public class EnemyTests : Play
         Assert.Equal(1, Count(fight, "sfx21"));
     }
 
+    [Theory]
+    [InlineData("Goblin2")]
+    [InlineData("Monster3")]
+    [InlineData("DungeonGuardian")]
+    public void ASecondEnemyOfAKindThrowsFromItsOwnHands(string root)
+    {
+        Open("scene01");
+        Object.Instantiate(Named(root), new Vector3(1060, 0, 0), Quaternion.identity);
+        Do(Move(1054), "wait 3.5");
+        var thrown = new[] { "Meteor(Clone)", "MeteorSparks(Clone)", "Axe01_EnemyWeapon(Clone)", "AxeHit(Clone)" };
+        Assert.Contains(Host.FindAll<Transform>(), t => thrown.Contains(t.name) && t.position.x > 1000);
+    }
+
     [Fact]
     public void LeavingTheRangeSetsTheEnemyWalkingAgain()
     {
@@ -104,7 +117,7 @@ public class EnemyTests : Play
     }
 
     [Fact]
-    public void AHitIsFollowedByHalfASecondThatIgnoresHits()
+    public void AHitIsFollowedByHalfASecondThatIgnoresHitsAndTheAttackComesBack()
     {
         Face("Ogre2", "weapon1", 1);
         string first = Do("hold buttonFight1_off.png", "wait 0.4", "show");
@@ -113,6 +126,21 @@ public class EnemyTests : Play
         Assert.Equal("idle", Clip("Ogre2"));
         Assert.Equal(1, Count(Do("wait 0.2", "show"), "sfx15"));
         Assert.NotNull(Named("Ogre2Hit(Clone)"));
+        Do("release buttonFight1_off.png", "wait 2");
+        Assert.Equal("attack", Clip("Ogre2"));
+    }
+
+    [Theory]
+    [InlineData("Ogre2")]
+    [InlineData("NPC1_Scholar")]
+    public void AnEnemyReachedEarlyAttacksOnceItsIntervalIsUp(string root)
+    {
+        Open("scene01");
+        Do("wait 1");
+        Do(Move(At(root).x - 1.8f), "wait 1.5");
+        Assert.NotEqual("attack", Clip(root));
+        Do("wait 0.6");
+        Assert.Equal("attack", Clip(root));
     }
 
     [Fact]

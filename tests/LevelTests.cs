@@ -120,7 +120,7 @@ public class LevelTests : Play
         Do("wait 0.6");
         string hud = Screen();
         Assert.Equal(2, hud.Split('\n').Count(l => l.Contains("ixrotra_lives_icon_100pixel.png")));
-        Assert.Contains("health9.png", hud);
+        Assert.Contains("health10.png", hud);
         Assert.Contains("health0.png", hud);
         Assert.DoesNotContain("health22.png", hud);
     }
@@ -135,8 +135,8 @@ public class LevelTests : Play
     }
 
     [Theory]
-    [InlineData(-1, "health21.png")]
-    [InlineData(-96, "health0.png")]
+    [InlineData(-55, "health10.png")]
+    [InlineData(-98, "health0.png")]
     [InlineData(50, "health22.png")]
     public void HealthIsDrawnOnTheZeroToTwentyTwoScale(int change, string frame)
     {
@@ -276,6 +276,16 @@ public class LevelTests : Play
         Assert.DoesNotContain("newAchievement.png", Screen());
         Open("sceneSubMenu");
         Assert.DoesNotContain("newAchievement.png", Screen());
+    }
+
+    [Fact]
+    public void TheLastListedLevelIsItsOwnNextWhenProgressIsSaved()
+    {
+        Open("scene01");
+        Send("_gameManager", "SaveNextLevel", "sceneFinish");
+        Send("_gameManager", "SaveLastLevel", "sceneFinish");
+        Assert.Equal(("sceneFinish", 35, 35), (PlayerPrefs.GetString("currentScene"), PlayerPrefs.GetInt("currentSceneNumber"), PlayerPrefs.GetInt("lastSceneNumber")));
+        Assert.Equal(34, Named("_gameManager").GetComponent<LevelManager>().ReceiveCurrentLevel("sceneFinish"));
     }
 
     [Theory]

@@ -100,7 +100,7 @@ public class PickupTests : Play
         Do("wait 1.7");
         string screen = Screen();
         Assert.Contains("sound SoundFX: sfx4", screen);
-        Assert.Contains("health19.png", screen);
+        Assert.Contains("health20.png", screen);
         Assert.Null(Named("Sword2H01_SiauLiFeiTau(Clone)"));
 
         Do("move Ixrotra 250 0 0", "wait 3");
@@ -126,7 +126,7 @@ public class PickupTests : Play
         Open("scene03");
         Do("move Ixrotra 350 0 0", "wait 2.5");
         Assert.Null(Named("Meteor"));
-        Assert.Contains("health18.png", Screen());
+        Assert.Contains("health19.png", Screen());
         Assert.NotNull(Named("HitEffect(Clone)"));
 
         Open("scene03");

@@ -42,22 +42,22 @@ public class AI_DungeonGuardian : MonoBehaviour
 	void Awake()
 	{
 		enemy = transform;
-		player = GameObject.Find("Ixrotra").transform;
+		player = GameObject.Find("Ixrotra")?.transform;
 		if (player == null) Debug.Log("AI_DungeonGuardian : ixrotra not found! Cannot start!");
 	}
 	
 	// Use this for initialization
 	void Start() 
 	{
-		helmet = GameObject.Find("DungeonGuardian/base/ventre/torse/cou/tete/front/helmet");
-		shield = GameObject.Find("DungeonGuardian/base/ventre/torse/claviculeGauche/brasGauche/avantBrasGauche/poignetGauche/mainGauche/doigtsGauche/shield");
-		lance = GameObject.Find("DungeonGuardian/base/ventre/torse/claviculeDroite/brasDroite/avantBrasDroite/poignetDroite/mainDroite/doigtsDroite/lance");
+		helmet = transform.Find("base/ventre/torse/cou/tete/front/helmet")?.gameObject;
+		shield = transform.Find("base/ventre/torse/claviculeGauche/brasGauche/avantBrasGauche/poignetGauche/mainGauche/doigtsGauche/shield")?.gameObject;
+		lance = transform.Find("base/ventre/torse/claviculeDroite/brasDroite/avantBrasDroite/poignetDroite/mainDroite/doigtsDroite/lance")?.gameObject;
 		
-		lanceCollider = GameObject.Find("DungeonGuardian/base/ventre/torse/claviculeDroite/brasDroite/avantBrasDroite/poignetDroite/mainDroite/doigtsDroite/lance/lanceCollider");
+		lanceCollider = transform.Find("base/ventre/torse/claviculeDroite/brasDroite/avantBrasDroite/poignetDroite/mainDroite/doigtsDroite/lance/lanceCollider")?.gameObject;
 		if (lanceCollider == null) Debug.Log("AI_DungeonGuardian : no lance weapon");
 		
-		stick = GameObject.Find("DungeonGuardian/base/ventre/torse/claviculeDroite/brasDroite/avantBrasDroite/poignetDroite/mainDroite/doigtsDroite/stick");
-		stickCollider = GameObject.Find("DungeonGuardian/base/ventre/torse/claviculeDroite/brasDroite/avantBrasDroite/poignetDroite/mainDroite/doigtsDroite/stick/stickCollider");
+		stick = transform.Find("base/ventre/torse/claviculeDroite/brasDroite/avantBrasDroite/poignetDroite/mainDroite/doigtsDroite/stick")?.gameObject;
+		stickCollider = transform.Find("base/ventre/torse/claviculeDroite/brasDroite/avantBrasDroite/poignetDroite/mainDroite/doigtsDroite/stick/stickCollider")?.gameObject;
 		if (stickCollider == null) Debug.Log("AI_DungeonGuardian : no stick weapon");
 		
 		lance.SetActiveRecursively(activateStickOrLance);
@@ -66,7 +66,7 @@ public class AI_DungeonGuardian : MonoBehaviour
 		helmet.SetActiveRecursively(activateHelmet);
 		shield.SetActiveRecursively(activateShield);
 		
-		deadPoint = GameObject.Find("DungeonGuardian/DeadPoint");
+		deadPoint = transform.Find("DeadPoint")?.gameObject;
 		if (deadPoint == null) Debug.Log("AI_DungeonGuardian : no deadPoint gameobject");
 		else
 		{

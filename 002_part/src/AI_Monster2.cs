@@ -36,11 +36,11 @@ public class AI_monster2 : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        leftHandThrow = UnityEngine.GameObject.Find("Monster2/U3DRoot/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire");
+        leftHandThrow = transform.Find("U3DRoot/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire")?.gameObject;
         if (leftHandThrow == null) UnityEngine.Debug.Log("AI_monster2 : no left hand throwing weapon");
-        rightHandThrow = UnityEngine.GameObject.Find("Monster2/U3DRoot/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire");
+        rightHandThrow = transform.Find("U3DRoot/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire")?.gameObject;
         if (rightHandThrow == null) UnityEngine.Debug.Log("AI_monster2 : no right hand throwing weapon");
-        deadPoint = UnityEngine.GameObject.Find("Monster2/DeadPoint");
+        deadPoint = transform.Find("DeadPoint")?.gameObject;
         // The animation timing below is set only when deadPoint is found; otherwise the inspector
         // rates stay and nextTime stays 0.
         if (deadPoint == null) UnityEngine.Debug.Log("AI_monster2 : no deadPoint gameobject");

@@ -33,9 +33,9 @@ public class AI_monster3 : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        HeadThrow = UnityEngine.GameObject.Find("Monster3/U3DRoot/SceneRoot0/SceneRoot/hip/abdomen/chest/neckDummy/neck/head/ThrowingFire");
+        HeadThrow = transform.Find("U3DRoot/SceneRoot0/SceneRoot/hip/abdomen/chest/neckDummy/neck/head/ThrowingFire")?.gameObject;
         if (HeadThrow == null) UnityEngine.Debug.Log("AI_monster3 : no Head throwing weapon");
-        deadPoint = UnityEngine.GameObject.Find("Monster3/DeadPoint");
+        deadPoint = transform.Find("DeadPoint")?.gameObject;
         // The animation timing below is set only when deadPoint is found; otherwise timeRate keeps
         // its inspector value and nextTime stays 0.
         if (deadPoint == null) UnityEngine.Debug.Log("AI_monster3 : no deadPoint gameobject");

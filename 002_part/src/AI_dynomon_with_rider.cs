@@ -27,23 +27,23 @@ public class AI_dynomon_with_rider : MonoBehaviour {
 	
 	public virtual void Awake () {
 		enemy = transform;
-		player = GameObject.Find("Ixrotra").transform;
+		player = GameObject.Find("Ixrotra")?.transform;
 		if(player == null)
 			Debug.Log("AI_Dynomon_With_Rider : ixrotra not found! Cannot start!");
 	}
 	
 	public virtual void Start () {
 		// Found by full hierarchy path, so renaming any bone breaks the lookup.
-		mouthThrow = GameObject.Find("Dynomon_With_Rider/U3DRoot/SceneRoot000/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/Bone/Bone2/Bone3/mouthThrowingFire");
+		mouthThrow = transform.Find("U3DRoot/SceneRoot000/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/Bone/Bone2/Bone3/mouthThrowingFire")?.gameObject;
 		if(mouthThrow == null)
 			Debug.Log("AI_Dynomon_With_Rider : no mouthThrow weapon");
 		
-		rightFootThrow = GameObject.Find("Dynomon_With_Rider/U3DRoot/SceneRoot000/SceneRoot00/SceneRoot0/SceneRoot/hip/rThigh/rShin/rFoot/rightFootThrowingFire");
+		rightFootThrow = transform.Find("U3DRoot/SceneRoot000/SceneRoot00/SceneRoot0/SceneRoot/hip/rThigh/rShin/rFoot/rightFootThrowingFire")?.gameObject;
 		if(rightFootThrow == null)
 			Debug.Log("AI_Dynomon_With_Rider : no TailThrow weapon");
 			
 		// The animation setup below only runs when this point exists.
-		deadPoint = GameObject.Find("Dynomon_With_Rider/DeadPoint");// dragon's killed point
+		deadPoint = transform.Find("DeadPoint")?.gameObject;// dragon's killed point
 		if(deadPoint == null)
 			Debug.Log("AI_Dynomon_With_Rider : no deadPoint gameobject");
 

@@ -27,7 +27,7 @@ public class AI_gigon : MonoBehaviour
 
     public virtual void Awake() {
         enemy = transform;
-        player = GameObject.Find("Ixrotra").transform;
+        player = GameObject.Find("Ixrotra")?.transform;
         if (player == null) {
             Debug.Log("AI_gigon : ixrotra not found! Cannot start!");
             return;
@@ -35,16 +35,16 @@ public class AI_gigon : MonoBehaviour
     }
 
     public virtual void Start() {
-        leftHandThrow = GameObject.Find("Gigon/U3DRoot/SceneRoot0/SceneRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire");
+        leftHandThrow = transform.Find("U3DRoot/SceneRoot0/SceneRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire")?.gameObject;
         if (leftHandThrow == null)
             Debug.Log("AI_Gigon : no left hand throwing weapon");
-        rightHandThrow = GameObject.Find("Gigon/U3DRoot/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire");
+        rightHandThrow = transform.Find("U3DRoot/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire")?.gameObject;
         if (rightHandThrow == null)
             Debug.Log("AI_Gigon : no right hand throwing weapon");
-        headThrow = GameObject.Find("Gigon/U3DRoot/SceneRoot0/SceneRoot/hip/abdomen/chest/neckDummy/neck/head/headThrowingFire");
+        headThrow = transform.Find("U3DRoot/SceneRoot0/SceneRoot/hip/abdomen/chest/neckDummy/neck/head/headThrowingFire")?.gameObject;
         if (headThrow == null)
             Debug.Log("AI_Gigon : no head throwing weapon");
-        deadPoint = GameObject.Find("Gigon/DeadPoint");
+        deadPoint = transform.Find("DeadPoint")?.gameObject;
         if (deadPoint == null) {
             Debug.Log("AI_Gigon : no deadPoint gameobject");
             return;

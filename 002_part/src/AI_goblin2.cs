@@ -33,7 +33,7 @@ public class AI_goblin2 : MonoBehaviour {	//needs different Enemy movements and 
 	public virtual void Awake () {
 	
 		enemy = transform;
-		player = GameObject.Find("Ixrotra").transform;	//get Ixrotra
+		player = GameObject.Find("Ixrotra")?.transform;	//get Ixrotra
 		
 		if(player == null) Debug.Log ("AI_Goblin2 : ixrotra not found! Cannot start!");
 		
@@ -42,13 +42,13 @@ public class AI_goblin2 : MonoBehaviour {	//needs different Enemy movements and 
 	public virtual void Start(){
 		// debug messages
 		
-		leftHandThrow = GameObject.Find("Goblin2/U3DRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire");
+		leftHandThrow = transform.Find("U3DRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire")?.gameObject;
 		if(leftHandThrow == null) Debug.Log ("AI_Goblin2 : no left hand throwing weapon");
 		
-		rightHandThrow = GameObject.Find("Goblin2/U3DRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire");
+		rightHandThrow = transform.Find("U3DRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire")?.gameObject;
 		if(rightHandThrow == null) Debug.Log ("AI_Goblin2 : no right hand throwing weapon");
 		
-		deadPoint = GameObject.Find("Goblin2/DeadPoint");
+		deadPoint = transform.Find("DeadPoint")?.gameObject;
 		if(deadPoint == null) Debug.Log ("AI_Goblin2 : no deadPoint gameobject");
 		else {
 			// With a 2 s attack clip and enemyAIspeed 1, the clip plays at speed 2 and each hand

@@ -41,7 +41,7 @@ public class AI_guard : MonoBehaviour
         // Cached so the distance check in FixedUpdate compares this transform with the player's.
         enemy = transform;
         // find our player
-        player = GameObject.Find("Ixrotra").transform;
+        player = GameObject.Find("Ixrotra")?.transform;
         if (player == null)
         {
             // check the player has loaded correctly or not
@@ -52,7 +52,7 @@ public class AI_guard : MonoBehaviour
     void Start()
     {
         // find our right hand throw gameobject
-        rightHandThrow = GameObject.Find("Guard/U3DRoot/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire");
+        rightHandThrow = transform.Find("U3DRoot/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire")?.gameObject;
         if (rightHandThrow == null)
         {
             // check the rightHandThrow gameobject has been set correctly or not
@@ -60,7 +60,7 @@ public class AI_guard : MonoBehaviour
         }
 
         // find our deadPoint gameobject
-        deadPoint = GameObject.Find("Guard/DeadPoint");
+        deadPoint = transform.Find("DeadPoint")?.gameObject;
         // The attack speed, rate and wrap modes are only set up when DeadPoint exists. With a 2 s
         // attack clip and enemyAIspeed 1, the attack speed is 2 and rightTimeRate is 2 / 1 / 2 = 1
         // s.
@@ -207,8 +207,8 @@ public class AI_guard : MonoBehaviour
     /// </summary>
     void doAnimHit()
     {
-        // set next time to now
-        nextTime = Time.time;
+        // set next time to now, unless the death timer runs on it
+        if (!beingdeath) nextTime = Time.time;
 
         beingHit = true; // toggle this to true so the npc will stop throwing and please animate his hit animation
     }

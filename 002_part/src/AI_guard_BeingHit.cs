@@ -36,12 +36,13 @@ public class AI_guard_BeingHit : MonoBehaviour
     void Start()
     {
         GameManager = GameObject.Find("_gameManager");
-        // SoundFX and thePlayer are only looked up when _gameManager exists. Without it noSoundFX
-        // stays false while SoundFX stays null.
+        // SoundFX and thePlayer are only looked up when _gameManager exists. Without it the sound
+        // is switched off.
         if (GameManager == null)
         {
             // check whether our GameManager script is referenced correctly or not
             Debug.Log("AI_npc1_scholar_BeingHit : Cannot start, GameManager not found");
+            noSoundFX = true;
         }
         else
         {

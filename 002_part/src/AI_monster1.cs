@@ -47,7 +47,7 @@ public class AI_monster1 : MonoBehaviour
     {
         enemy = transform;
         // find our player
-        player = GameObject.Find("Ixrotra").transform;
+        player = GameObject.Find("Ixrotra")?.transform;
         if (player == null)
         {
             // check the player has loaded correctly or not
@@ -58,7 +58,7 @@ public class AI_monster1 : MonoBehaviour
     void Start()
     {
         // find our left hand throw gameobject
-        leftHandThrow = GameObject.Find("Monster1/U3DRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire");
+        leftHandThrow = transform.Find("U3DRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire")?.gameObject;
         if (leftHandThrow == null)
         {
             // check the leftHandThrow gameobject has been set correctly or not
@@ -66,13 +66,13 @@ public class AI_monster1 : MonoBehaviour
         }
 
         // find our right hand throw gameobject
-        rightHandThrow = GameObject.Find("Monster1/U3DRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire");
+        rightHandThrow = transform.Find("U3DRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire")?.gameObject;
         if (rightHandThrow == null)
         {
             // check the rightHandThrow gameobject has been set correctly or not
             Debug.Log("AI_monster1 : no right hand throwing weapon");
         }
-        deadPoint = GameObject.Find("Monster1/DeadPoint");
+        deadPoint = transform.Find("DeadPoint")?.gameObject;
         // The rates are only set when DeadPoint exists. With a 2 s attack clip and enemyAIspeed 1,
         // each hand's rate is 2 s and the throws alternate every 2 s.
         if (deadPoint == null)

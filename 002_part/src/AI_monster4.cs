@@ -41,17 +41,17 @@ public class AI_monster4 : MonoBehaviour {
 	// Use this for initialization
 	
 	void Start () {
-		leftHandThrow	=	GameObject.Find("Monster4/U3DRoot/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire");
+		leftHandThrow	=	transform.Find("U3DRoot/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire")?.gameObject;
 		if (leftHandThrow == null)
 		{
 			Debug.Log ("AI_monster4 : no left hand throwing weapon");
 		}
-		rightHandThrow	=	GameObject.Find("Monster4/U3DRoot/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire");
+		rightHandThrow	=	transform.Find("U3DRoot/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire")?.gameObject;
 		if (rightHandThrow == null)
 		{
 			Debug.Log ("AI_monster4 : no right hand throwing weapon");
 		}
-		deadPoint = GameObject.Find("Monster4/DeadPoint");
+		deadPoint = transform.Find("DeadPoint")?.gameObject;
 		if (deadPoint == null)
 		{
 			Debug.Log ("AI_monster4 : no deadPoint gameobject");

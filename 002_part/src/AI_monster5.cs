@@ -37,12 +37,12 @@ public class AI_monster5 : MonoBehaviour {
 	// Use this for initialization
 	
 	void Start () {
-		HeadThrow	=	GameObject.Find("Monster5/U3DRoot/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/neckDummy/neck/head/ThrowingFire");
+		HeadThrow	=	transform.Find("U3DRoot/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/neckDummy/neck/head/ThrowingFire")?.gameObject;
 		if (HeadThrow == null)
 		{
 			Debug.Log ("AI_monster5 : no Head throwing weapon");
 		}	
-		deadPoint = GameObject.Find("Monster5/DeadPoint");
+		deadPoint = transform.Find("DeadPoint")?.gameObject;
 		if (deadPoint == null)
 		{
 			Debug.Log ("AI_monster5 : no deadPoint gameobject");

@@ -36,7 +36,7 @@ public class AI_npc1_baker : MonoBehaviour {
 	
 	void Awake () {		
 		enemy=transform;
-		player = GameObject.Find("Ixrotra").transform;
+		player = GameObject.Find("Ixrotra")?.transform;
 		
 		if(player==null) Debug.Log("AI_npc1_baker : ixrotra not found! Cannot start!");
 	}
@@ -45,14 +45,14 @@ public class AI_npc1_baker : MonoBehaviour {
 	void Start () {
 		
 		//assigning weapon transform
-		leftHandThrow=GameObject.Find("NPC1_Baker/U3DRoot/SceneRoot00000000/SceneRoot0000000/SceneRoot000000/SceneRoot00000/SceneRoot0000/SceneRoot000/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire");
+		leftHandThrow=transform.Find("U3DRoot/SceneRoot00000000/SceneRoot0000000/SceneRoot000000/SceneRoot00000/SceneRoot0000/SceneRoot000/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire")?.gameObject;
 		if(leftHandThrow==null) Debug.Log("NPC1_Baker : no left hand throwing weapon");
 		
-		rightHandThrow=GameObject.Find("NPC1_Baker/U3DRoot/SceneRoot00000000/SceneRoot0000000/SceneRoot000000/SceneRoot00000/SceneRoot0000/SceneRoot000/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire");
+		rightHandThrow=transform.Find("U3DRoot/SceneRoot00000000/SceneRoot0000000/SceneRoot000000/SceneRoot00000/SceneRoot0000/SceneRoot000/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire")?.gameObject;
 		if(rightHandThrow==null) Debug.Log("NPC1_Baker : no right hand throwing weapon");
 		
 		//is there any deadpoint
-		deadPoint=GameObject.Find("NPC1_Baker/DeadPoint");
+		deadPoint=transform.Find("DeadPoint")?.gameObject;
 		if(deadPoint==null) Debug.Log("NPC1_Baker : no deadPoint gameobject");
 		
 		else{
@@ -163,8 +163,9 @@ public class AI_npc1_baker : MonoBehaviour {
 	}
 	
 	void doAnimHit(){
-		// Restarts the attack window timing from the moment of the hit.
-		nextTime = Time.time;
+		// Restarts the attack window timing from the moment of the hit; a dying one keeps its
+		// death timer.
+		if(!beingdeath) nextTime = Time.time;
 		
 		beingHit = true;
 	}

@@ -35,7 +35,7 @@ public class AI_npc1_knight : MonoBehaviour {
 	void Awake () {		
 		
 		enemy=transform;
-		player = GameObject.Find("Ixrotra").transform;
+		player = GameObject.Find("Ixrotra")?.transform;
 		
 		if(player==null) Debug.Log("AI_npc1_knight : ixrotra not found! Cannot start!");
 	}
@@ -44,11 +44,11 @@ public class AI_npc1_knight : MonoBehaviour {
 	void Start () {
 		
 		//assigning weapon transform
-		rightHandThrow=GameObject.Find("NPC1_Knight/U3DRoot/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire");
+		rightHandThrow=transform.Find("U3DRoot/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire")?.gameObject;
 		if(rightHandThrow==null) Debug.Log("NPC1_scholar : no right hand throwing weapon");
 		
 		//is there any deadpoint
-		deadPoint=GameObject.Find("NPC1_Knight/DeadPoint");
+		deadPoint=transform.Find("DeadPoint")?.gameObject;
 		if(deadPoint==null) Debug.Log("NPC1_Knight : no deadPoint gameobject");
 		
 		else{
@@ -60,7 +60,7 @@ public class AI_npc1_knight : MonoBehaviour {
 			
 			nextTime = Time.time;
 			
-			animation["attack"].wrapMode=WrapMode.ClampForever;
+			animation["attack"].wrapMode=WrapMode.Loop;
 			animation["attack"].weight=.5f;
 		
 			animation["death"].wrapMode=WrapMode.Once;
@@ -134,7 +134,7 @@ public class AI_npc1_knight : MonoBehaviour {
 	}
 	
 	void doAnimHit(){
-		nextTime = Time.time;
+		if(!beingdeath) nextTime = Time.time;
 		beingHit = true;
 	}
 	

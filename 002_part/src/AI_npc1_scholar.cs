@@ -29,7 +29,7 @@ public class AI_npc1_scholar : MonoBehaviour {
 	public virtual void Awake () {
 		
 		enemy = transform;
-		player = GameObject.Find("Ixrotra").transform;
+		player = GameObject.Find("Ixrotra")?.transform;
 		
 		if(player == null)
 			Debug.Log("AI_npc1_scholar : ixrotra not found! Cannot start!"); 
@@ -39,20 +39,20 @@ public class AI_npc1_scholar : MonoBehaviour {
 
 	public virtual void Start () {
 		
-		leftHandThrow = GameObject.Find("NPC1_Scholar/U3DRoot/SceneRoot00000000/SceneRoot0000000/SceneRoot000000/SceneRoot00000/SceneRoot0000/SceneRoot000/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire");
+		leftHandThrow = transform.Find("U3DRoot/SceneRoot00000000/SceneRoot0000000/SceneRoot000000/SceneRoot00000/SceneRoot0000/SceneRoot000/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/lCollar/lShldr/lForeArm/lHand/leftThrowingFire")?.gameObject;
 		
 		if(leftHandThrow == null)
 			Debug.Log("NPC1_scholar : no left hand throwing weapon");
 		
 			
-		rightHandThrow = GameObject.Find("NPC1_Scholar/U3DRoot/SceneRoot00000000/SceneRoot0000000/SceneRoot000000/SceneRoot00000/SceneRoot0000/SceneRoot000/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire");
+		rightHandThrow = transform.Find("U3DRoot/SceneRoot00000000/SceneRoot0000000/SceneRoot000000/SceneRoot00000/SceneRoot0000/SceneRoot000/SceneRoot00/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire")?.gameObject;
 		
 		if(rightHandThrow == null)
 			Debug.Log("NPC1_scholar : no right hand throwing weapon");	
 		
 			
 			
-		deadPoint = GameObject.Find("NPC1_Scholar/DeadPoint");
+		deadPoint = transform.Find("DeadPoint")?.gameObject;
 		
 		if(deadPoint == null)
 			Debug.Log("NPC1_scholar : no deadPoint gameobject");	
@@ -109,11 +109,8 @@ public class AI_npc1_scholar : MonoBehaviour {
 	                    {
 							animation.Play("attack");				
 							timeRate = rightTimeRate;
-						}				
-	                    else
-	                    {
 							nextTime = Time.time;
-						}
+						}				
 				}
 				else
 				{
@@ -182,11 +179,12 @@ public class AI_npc1_scholar : MonoBehaviour {
 
 
 	/// <summary>
-	/// Restarts nextTime, so attack timing counts from the moment of the hit.
+	/// Restarts nextTime, so attack timing counts from the moment of the hit; a dying one keeps its
+	/// death timer.
 	/// </summary>
 	public virtual void  doAnimHit () {
 		
-		nextTime = Time.time;
+		if(!beingdeath) nextTime = Time.time;
 		beingHit = true;
 	
 	}//doanimhit

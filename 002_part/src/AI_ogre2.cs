@@ -30,7 +30,7 @@ public class AI_ogre2 : MonoBehaviour {
 	public virtual void Awake () {
 		
 		enemy = transform;
-		player = GameObject.Find("Ixrotra").transform;
+		player = GameObject.Find("Ixrotra")?.transform;
 		
 		if(player == null)
 			Debug.Log("AI_ogre2 : ixrotra not found! Cannot start!"); 
@@ -39,14 +39,14 @@ public class AI_ogre2 : MonoBehaviour {
 
 	public virtual void Start () {
 		
-		rightHandThrow = GameObject.Find("Ogre2/U3DRoot/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire");
+		rightHandThrow = transform.Find("U3DRoot/SceneRoot0/SceneRoot/hip/abdomen/chest/rCollar/rShldr/rForeArm/rHand/rightThrowingFire")?.gameObject;
 		
 		if(rightHandThrow == null)
 			Debug.Log("Ogre2 : no right hand throwing weapon");	
 		
 			
 			
-		deadPoint = GameObject.Find("Ogre2/DeadPoint");
+		deadPoint = transform.Find("DeadPoint")?.gameObject;
 		
 		if(deadPoint == null)
 			Debug.Log("Ogre2 : no deadPoint gameobject");	
@@ -97,11 +97,8 @@ public class AI_ogre2 : MonoBehaviour {
 	                    {
 							animation.Play("attack");				
 							timeRate = rightTimeRate;
-						}				
-	                    else
-	                    {
 							nextTime = Time.time;
-						}
+						}				
 				}
 				else
 				{
@@ -167,8 +164,8 @@ public class AI_ogre2 : MonoBehaviour {
 
 	public virtual void  doAnimHit () { //CALLED BY AI_OGRE2_BEINGHIT.CS
 	
-		// Restarts attack timing from the moment of the hit.
-		nextTime = Time.time;
+		// Restarts attack timing from the moment of the hit; a dying one keeps its death timer.
+		if(!beingdeath) nextTime = Time.time;
 		beingHit = true;
 	
 	}//doanimhit

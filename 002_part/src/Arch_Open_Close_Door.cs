@@ -24,7 +24,7 @@ public class Arch_Open_Close_Door : UnityEngine.MonoBehaviour {
         {
             if (!alreadyPlay)
             {
-                soundFX.SendMessage("PlaySoundFX", 21, UnityEngine.SendMessageOptions.DontRequireReceiver);
+                if (soundFX != null) soundFX.SendMessage("PlaySoundFX", 21, UnityEngine.SendMessageOptions.DontRequireReceiver);
                 alreadyPlay = true;
             }
             openTheDoor.SetActiveRecursively(true);

@@ -50,7 +50,7 @@ public class Axe03_SiauLie_Gizmo : MonoBehaviour
                        
             clonedBullet = Instantiate(theAxe03, transform.position, transform.rotation) as Transform;          
                   
-            soundFX.SendMessage("PlaySoundFX", 20, SendMessageOptions.DontRequireReceiver);
+            if (soundFX != null) soundFX.SendMessage("PlaySoundFX", 20, SendMessageOptions.DontRequireReceiver);
             
             // This overwrites the value set above, so the interval counts from this frame.
             nextTime = Time.time;

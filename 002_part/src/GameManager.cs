@@ -180,9 +180,9 @@ public class GameManager : MonoBehaviour
         {
             currentHealth = (int)(currentHealth + theData);
         }
-        // The arithmetic is integer before rounding, so 45 of 100 gives 990 / 100 = 9 on the 0-22
-        // scale. Negative health gives a negative value.
-        percentHealth = (int) Mathf.Round(currentHealth*22/totalHealth);
+        // Rounded to the 0-22 scale, so 45 of 100 gives 9.9, drawn as 10. Negative health gives a
+        // negative value.
+        percentHealth = (int) Mathf.Round(currentHealth*22f/totalHealth);
         if (percentHealth > 22)
         {
             percentHealth = 22;

@@ -34,14 +34,13 @@ public class LevelManager : MonoBehaviour
     public virtual int ReceiveCurrentLevel(string theData)
     {
         int index = 0;
-        // Returns the match's index, or theLevel.Length when absent. A match must not be the last
-        // entry, since the next one is read.
+        // Returns the match's index, or theLevel.Length when absent. The last entry is its own next.
         for (; index < theLevel.Length; ++index)
         {
             if (theLevel[index] == theData)
             {
                 currentLevel = theLevel[index];
-                nextLevel = theLevel[index + 1];
+                nextLevel = theLevel[Math.Min(index + 1, theLevel.Length - 1)];
                 nextSceneNumber = index + 1;
                 break;
             }
@@ -56,7 +55,7 @@ public class LevelManager : MonoBehaviour
             if (theLevel[index] == theData)
             {
                 currentLevel = theLevel[index];
-                nextLevel = theLevel[index + 1];
+                nextLevel = theLevel[Math.Min(index + 1, theLevel.Length - 1)];
                 nextSceneNumber = index + 1;
                 break;
             }
@@ -91,7 +90,7 @@ public class LevelManager : MonoBehaviour
         {
             if (theLevel[index] == theData)
             {
-                lastLevel = theLevel[index + 1];
+                lastLevel = theLevel[Math.Min(index + 1, theLevel.Length - 1)];
                 lastSceneNumber = index + 1;
                 break;
             }

@@ -50,7 +50,7 @@ public class Sword2H01_SiauLiFeiTau_Gizmo : MonoBehaviour
                        
             clonedBullet = Instantiate(theSword2H01, transform.position, transform.rotation) as Transform;          
                   
-            soundFX.SendMessage("PlaySoundFX", 19, SendMessageOptions.DontRequireReceiver);
+            if (soundFX != null) soundFX.SendMessage("PlaySoundFX", 19, SendMessageOptions.DontRequireReceiver);
             
             // This overwrites the value set above, so the interval counts from this frame.
             nextTime = Time.time;

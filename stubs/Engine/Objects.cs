@@ -270,6 +270,15 @@ namespace UnityEngine
             if (dir.sqrMagnitude > 0) rotation = Quaternion.LookRotation(dir);
         }
 
+        /// <summary>The child at a path of names under this transform, active or not, or null.</summary>
+        public Transform Find(string path)
+        {
+            Transform t = this;
+            foreach (string name in path.Split('/'))
+                if ((t = t.children.FirstOrDefault(c => c.name == name)) == null) return null;
+            return t;
+        }
+
         internal override void CopyFrom(Component source) { }
     }
 }
