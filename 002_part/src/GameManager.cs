@@ -83,7 +83,7 @@ public class GameManager : MonoBehaviour
         Screen.showCursor = true;
         // Reset before CheckTime starts, because the countdown loop reads this value.
         currentTimesRemain = totalTimesRemain;
-        StartCoroutine(b.CheckTime()); 
+        StartCoroutine("CheckTime"); 
         // Saved score and lives replace the starting values, carrying them across a retry or the
         // next level.
         b.ReadPlayerPrefData();
@@ -323,6 +323,8 @@ public class GameManager : MonoBehaviour
             {
                 yield break;
             }
+            // The countdown ends with the level, so the time used leaves out the wait below.
+            StopCoroutine("CheckTime");
             UpdateGui();
             // The next level starts at its default position, not at an old checkpoint.
             PlayerPrefs.DeleteKey("currentSpawnPoint");

@@ -98,7 +98,7 @@ public class LevelManager : MonoBehaviour
         // The stored value only ever rises; a missing key counts as 0.
         if (lastSceneNumber >= PlayerPrefs.GetInt("lastSceneNumber"))
         {
-            PlayerPrefs.SetString("lastScene", lastLevel);
+            PlayerPrefs.SetString("lastLevel", lastLevel);
             PlayerPrefs.SetInt("lastSceneNumber", lastSceneNumber);
         }
         return index;

@@ -40,7 +40,7 @@ public class SpawnPoint : MonoBehaviour
 		    // Clip index 14 is passed to PlaySoundFX, and DontRequireReceiver keeps a missing
 		    // handler from raising an error.
 		    if(!noSoundFX) SoundFX.SendMessage("PlaySoundFX",14,SendMessageOptions.DontRequireReceiver);
-		    thePlayer.SendMessage("doAction","CHECKPOINT",SendMessageOptions.DontRequireReceiver);
+		    collision.gameObject.SendMessage("doAction","CHECKPOINT",SendMessageOptions.DontRequireReceiver);
 		    //-- centertext -- //
 		    GameManager.SendMessage("CenterTextControl","Check Point !!!",SendMessageOptions.DontRequireReceiver);
 		    alreadyDoCollide = true;

@@ -210,7 +210,14 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName, object value = null)
         {
             Scene.Deliver(this, methodName, value, out Coroutine started);
+            if (started != null) started.name = methodName;
             return started;
+        }
+
+        /// <summary>Stops this behaviour's coroutines that were started by that method name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            foreach (Coroutine c in Scene.coroutines) if (c.owner == this && c.name == methodName) c.done = true;
         }
     }
 
