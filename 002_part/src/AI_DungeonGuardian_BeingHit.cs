@@ -27,7 +27,7 @@ public class AI_DungeonGuardian_BeingHit : MonoBehaviour
 	void Start()
 	{
 		GameManager = GameObject.Find("_gameManager");
-		if (GameManager == null)	Debug.Log("AI_DungeonGuardian_BeingHit : Cannot start, GameManager not found");
+		if (GameManager == null)	{ Debug.Log("AI_DungeonGuardian_BeingHit : Cannot start, GameManager not found"); noSoundFX = true; }
 		else
 		{
 			SoundFX = GameObject.Find("SoundFX");

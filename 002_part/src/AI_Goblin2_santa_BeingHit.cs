@@ -36,6 +36,7 @@ public class AI_Goblin2_santa_BeingHit : MonoBehaviour
 		if (GameManager == null)
 		{
 			Debug.Log ("AI_Goblin2_BeingHit : Cannot start, GameManager not found");
+			noSoundFX = true;
 		}
 		else
 		{

@@ -30,8 +30,10 @@ public class AI_Goblin3_BeingHit : MonoBehaviour {
 	public virtual void Start () {
 		
 		GameManager = GameObject.Find("_gameManager");
-		if(GameManager == null)
+		if(GameManager == null) {
 			Debug.Log("AI_Goblin3_BeingHit : Cannot start, GameManager not found");
+			noSoundFX = true;
+		}
 		else{
 			
 			SoundFX = GameObject.Find("SoundFX");

@@ -27,6 +27,7 @@ public class AI_monster2_BeingHit : UnityEngine.MonoBehaviour
         if (GameManager == null)
         {
             UnityEngine.Debug.Log("AI_monster2_BeingHit : Cannot start, GameManager not found");
+            noSoundFX = true;
             return;
         }
 

@@ -27,6 +27,7 @@ public class AI_monster3_BeingHit : UnityEngine.MonoBehaviour
         if (GameManager == null)
         {
             UnityEngine.Debug.Log("AI_monster3_BeingHit : Cannot start, GameManager not found");
+            noSoundFX = true;
             return;
         }
 

@@ -29,8 +29,10 @@ public class AI_dynomon_with_rider_BeingHit : MonoBehaviour {
 	public virtual void Start () {
 		
 		GameManager = GameObject.Find("_gameManager");
-		if(GameManager == null)
+		if(GameManager == null) {
 			Debug.Log("AI_dynomon_with_rider_BeingHit : Cannot start, GameManager not found");
+			noSoundFX = true;
+		}
 		else{
 			
 			SoundFX = GameObject.Find("SoundFX");

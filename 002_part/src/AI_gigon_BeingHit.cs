@@ -28,6 +28,7 @@ public class AI_gigon_BeingHit : MonoBehaviour {
 		GameManager= GameObject.Find("_gameManager");
 		if(GameManager == null) {
 			Debug.Log ("AI_gigon_BeingHit : Cannot start, GameManager not found");
+			noSoundFX = true;
 			return;	//not found
 		} else {
 			SoundFX = GameObject.Find("SoundFX");

@@ -28,6 +28,7 @@ public class AI_goblin2_BeingHit : MonoBehaviour {
 		GameManager= GameObject.Find("_gameManager");
 		if(GameManager == null) {
 			Debug.Log ("AI_Goblin2_BeingHit : Cannot start, GameManager not found");
+			noSoundFX = true;
 			return;	//not found
 		} else {
 			SoundFX = GameObject.Find("SoundFX");

@@ -29,6 +29,7 @@ public class AI_monster4_BeingHit : MonoBehaviour {
 		if (GameManager == null)
 		{
 			Debug.Log ("AI_monster4_BeingHit : Cannot start, GameManager not found");
+			noSoundFX = true;
 		}
 		else
 		{

@@ -29,6 +29,7 @@ public class AI_monster5_BeingHit : MonoBehaviour {
 		if (GameManager == null)
 		{
 			Debug.Log ("AI_monster5_BeingHit : Cannot start, GameManager not found");
+			noSoundFX = true;
 		}
 		else
 		{

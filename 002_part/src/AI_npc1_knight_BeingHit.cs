@@ -32,7 +32,7 @@ public class AI_npc1_knight_BeingHit : MonoBehaviour {
 	void Start () {
 		GameManager=GameObject.Find("_gameManager");
 		
-		if(GameManager ==null) Debug.Log("AI_npc1_scholar_BeingHit : Cannot start, GameManager not found");
+		if(GameManager ==null) { Debug.Log("AI_npc1_scholar_BeingHit : Cannot start, GameManager not found"); noSoundFX = true; }
 		else{
 			SoundFX = GameObject.Find("SoundFX");
 			if(SoundFX ==null) {

@@ -37,7 +37,10 @@ public class AI_npc1_scholar_BeingHit : MonoBehaviour {
 	public virtual void  Start () {
 		GameManager = GameObject.Find("_gameManager");
 		if(GameManager == null)
+		{
 			Debug.Log("AI_npc1_scholar_BeingHit : Cannot start, GameManager not found");
+			noSoundFX = true;
+		}
 		else
 		{
 			SoundFX = GameObject.Find("SoundFX");

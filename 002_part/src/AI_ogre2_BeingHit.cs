@@ -36,7 +36,10 @@ public class AI_ogre2_BeingHit : MonoBehaviour {
 	public virtual void Start () {
 		GameManager = GameObject.Find("_gameManager");
 		if(GameManager == null)
+		{
 			Debug.Log("AI_ogre2_BeingHit : Cannot start, GameManager not found");
+			noSoundFX = true;
+		}
 		else
 		{
 			SoundFX = GameObject.Find("SoundFX");
